@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+
+public class Progress : MonoBehaviour {
+
+
+
+	void Start () 
+	{
+	}
+
+}
