@@ -7,6 +7,11 @@ public class projectileTargeter : MonoBehaviour
     public bool highTrajectory;
     public float initialVelocity;
     public Vector3 targetPosition;
+    public float AngleYSwipe;
+    public float AngleSwipeHeight;
+    public bool CalcOnce;
+    public GameObject FinalTargetP;
+    public bool PowerShotBool2;
     public projectileTargeter() { this.gravity = -9.81f; }
     public virtual Quaternion getBearing()
     {
@@ -55,5 +60,33 @@ public class projectileTargeter : MonoBehaviour
         }
         // An unreachable target returns an all-zero quaternion, not identity.
         return bearing;
+    }
+    // Launches the ball once per shot at initialVelocity: along the arc that reaches the target,
+    // turned right by the swipe angle and raised by AngleSwipeHeight degrees. An unreachable target
+    // falls back to aiming straight at it.
+    public virtual void getBearing2()
+    {
+        Quaternion bearing;
+        UnityEngine.Vector3 temp_vector;
+        Rigidbody body;
+        if (this.CalcOnce)
+        {
+            return;
+        }
+        this.CalcOnce = true;
+        bearing = this.getBearing();
+        if (bearing.w == 0 && bearing.x == 0 && bearing.y == 0 && bearing.z == 0)
+        {
+            bearing = Quaternion.LookRotation(this.targetPosition - this.transform.position);
+        }
+        temp_vector = bearing.eulerAngles;
+        temp_vector.y += this.AngleYSwipe;
+        temp_vector.x -= this.AngleSwipeHeight;
+        bearing.eulerAngles = temp_vector;
+        body = this.GetComponent<Rigidbody>();
+        body.isKinematic = false;
+        body.velocity = bearing * Vector3.forward * this.initialVelocity;
+        this.FinalTargetP.transform.position = this.targetPosition;
+        this.FinalTargetP.SetActive(true);
     }
 }

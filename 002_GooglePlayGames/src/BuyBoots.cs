@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Holoville.HOTween;
 using System.Text.RegularExpressions;
 using CodeStage.AntiCheat.ObscuredTypes;
 

@@ -58,7 +58,7 @@ public class SwipeUI : MonoBehaviour {
 	/// </summary>
 	public void StartMultiPlayer(int NeededGold){
 		if(NeededGold <= ObscuredPrefs.GetInt("Gold")){
-			if(MultiPlayerGO.GetComponent<Ingame_Login>().LoggedIN==true){
+			if(MultiPlayerGO.GetComponent<MainGui>().LoggedIN==true){
 				// The arena and entry fee are set before the quickmatch is requested.
 				ChangeScene(NeededGold);
 				SearchingBorder.SetActive(true);
