@@ -72,9 +72,10 @@ namespace UnityEngine
         public bool activeSelf { get { return activeSelfFlag; } }
         public bool activeInHierarchy
         {
-            get { return activeSelfFlag && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return activeSelfFlag && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
+        internal bool asset;
         internal void SetActiveQuietly(bool value) { activeSelfFlag = value; }
 
         /// <summary>Turning an object on wakes the components that have not woken yet.</summary>

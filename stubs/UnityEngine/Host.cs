@@ -36,6 +36,16 @@ namespace UnityEngine
             Debug.logs.Clear();
         }
 
+        /// <summary>A prefab: an object kept out of the scene, to be registered with Resources or
+        /// handed to a script, and copied by Instantiate. Its scripts do not wake; their copies do.</summary>
+        public static GameObject Prefab(string name)
+        {
+            GameObject o = new GameObject(name);
+            o.asset = true;
+            objects.Remove(o);
+            return o;
+        }
+
         /// <summary>Runs count frames of dt seconds each.</summary>
         public static void RunFrames(int count, float dt = 1f / 60f)
         {
