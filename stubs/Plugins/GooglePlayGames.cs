@@ -85,7 +85,6 @@ namespace GooglePlayGames
         {
             listener = roomListener;
             inRoom = true;
-            listener.OnRoomSetupProgress(20f);
         }
 
         public void SendMessageToAll(bool reliable, byte[] data) { if (inRoom) sentMessages.Add((byte[])data.Clone()); }
