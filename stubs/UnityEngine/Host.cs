@@ -31,6 +31,8 @@ namespace UnityEngine
             Time.time = 0f;
             Time.deltaTime = 0f;
             Camera.main = null;
+            Screen.width = 1080;
+            Screen.height = 1920;
             SceneManagement.SceneManager.Reset();
             Application.Reset();
             Debug.logs.Clear();
