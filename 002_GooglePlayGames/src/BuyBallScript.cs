@@ -19,8 +19,9 @@ public class BuyBallScript : MonoBehaviour
         for (int i = 0; i < AllAvaibleBalls.Count; i++)
         {
             // Index i is the position in the Resources.LoadAll result, so the "SuperBall" keys
-            // depend on that load order.
-            if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("SuperBall" + i) == 0)
+            // depend on that load order. A bought ball is owned under its prefab name, as BuyBall
+            // writes it and SelectionBall reads it, and is no longer offered.
+            if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("SuperBall" + i) == 0 && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt(AllAvaibleBalls[i].name) == 0)
             {
                 AvaibleBalls.Add(AllAvaibleBalls[i]);
             }
@@ -199,7 +200,7 @@ public class BuyBallScript : MonoBehaviour
             if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Gold") >= AvaibleBalls[YourBallInt].GetComponent<SuperBall>().Price)
             {
                  
-                // Ownership is written under the prefab name, not under a "SuperBall" index key.
+                // Ownership is written under the prefab name, where Start and SelectionBall read it.
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(AvaibleBalls[YourBallInt].name, 1);
                 Global_Gold_GO.GetComponent<GlobalGoldScript>().CalcGold(AvaibleBalls[YourBallInt].GetComponent<SuperBall>().Price);
                 // Store the equipped ball as its index in the full list, before RemoveAt so the
