@@ -28,12 +28,7 @@ public class MultiplayerTests : SceneTest
         return o;
     }
 
-    static Renderer Mesh(string name)
-    {
-        Renderer r = Scenes.Make(name).AddComponent<SkinnedMeshRenderer>();
-        r.materials = new[] { new Material(), new Material(), new Material(), new Material() };
-        return r;
-    }
+    static Renderer Mesh(string name) { return Fill.Mesh(name).GetComponent<Renderer>(); }
 
     static Match BuildMatch()
     {

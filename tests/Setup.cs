@@ -53,6 +53,14 @@ public static class Fill
         return Fields(o.AddComponent<T>());
     }
 
+    /// <summary>A model with the four material slots of the player's meshes.</summary>
+    public static GameObject Mesh(string name)
+    {
+        Renderer r = Scenes.Make(name).AddComponent<SkinnedMeshRenderer>();
+        r.materials = new[] { new Material(), new Material(), new Material(), new Material() };
+        return r.gameObject;
+    }
+
     /// <summary>A shop item prefab, registered in its Resources folder.</summary>
     public static T Item<T>(string folder, string name) where T : Component, new()
     {
