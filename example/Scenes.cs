@@ -118,7 +118,7 @@ public static class Scenes
         s.Score = s.Logic.AddComponent<StartScript>();
         s.Logic.AddComponent<ObsticlesScript>().ObsticlesGO = new[] { Make("Wall"), Make("Barrels") };
         s.Score.ScoreText = MakeText("ScoreText");
-        s.Score.GoalTargetsGO = new[] { s.MainTarget };
+        s.Score.GoalTargetsGO = new[] { Make("GoalTarget0", null, false), Make("GoalTarget1", null, false) };
         s.Score.ExtraBorderGO = Make("ExtraBorder", null, false);
         s.Score.GameOverGO = Make("GameOver", null, false);
         s.Swipe.Ball = s.Ball;

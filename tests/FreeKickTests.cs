@@ -24,6 +24,13 @@ public class FreeKickTests : SceneTest
         Assert.Equal(1, s.Score.TotalShootsStarted);
         Assert.True(s.FinalTarget.activeSelf);
 
+        float sideways = body.velocity.x;
+        Input.PressMouse(0, new Vector2(540, 900));
+        Host.Frame();
+        Input.mousePosition = new Vector2(300, 900);
+        Host.RunFrames(10);
+        Assert.True(body.velocity.x > sideways + 0.1f);
+
         bool slowed = false;
         for (int i = 0; i < 600 && s.Swipe.ShootStartedBool; i++)
         {
@@ -36,6 +43,40 @@ public class FreeKickTests : SceneTest
         Assert.False(s.FinalTarget.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, s.Shoot.timer);
+        Assert.False(s.MainTarget.activeSelf);
+        Assert.True(s.Score.GoalTargetsGO[1].activeSelf);
+
+        s.Score.ScoreInt = 75;
+        GameObject points = Scenes.Make("Points");
+        points.AddComponent<SendPointsBack>().GameLogicGO = s.Logic;
+        points.GetComponent<SendPointsBack>().AddPoints();
+        Assert.Equal("75", s.Score.ScoreText.text);
+    }
+
+    [Fact]
+    public void APowerShotFliesFasterAndTheMovableTargetGetsAMultiplier()
+    {
+        Scenes.FreeKick s = Scenes.BuildFreeKick();
+        Host.Frame();
+        s.Shoot.PowerShotBool = true;
+        s.Shoot.ActivateMovableTargetBool = true;
+        s.Score.NewScoreInt = 2;
+        s.Shoot.StartNewBall();
+        Assert.True(s.Glow.activeSelf && s.Targeter.PowerShotBool2);
+        Assert.True(s.Player.GetComponent<ShootSoundScript>().PowerShotBool);
+        Assert.InRange(s.Movable.GetComponent<MultiplierScript>().MultiplierInt, 2, 5);
+        Assert.True(s.Movable.activeSelf);
+        Assert.Equal(1, s.Score.TotalShootsHitted);
+        s.Shoot.StartNewBallDelay();
+        Assert.Equal(1, s.Score.TotalShootsHitted);
+        Assert.InRange(s.Spot.transform.localPosition.x, 0f, 2f);
+        Assert.Single(System.Array.FindAll(s.Logic.GetComponent<ObsticlesScript>().ObsticlesGO, o => o.activeSelf));
+
+        Scenes.Swipe(new Vector2(540, 200), new Vector2(540, 1100));
+        Host.RunSeconds(0.35f);
+        Assert.Equal((15 + s.Swipe.SwipeSpeed) * 1.5f, s.Targeter.initialVelocity, 3);
+        Assert.False(s.Shoot.PowerShotBool);
+        Assert.Equal(1.25f, s.Player.GetComponent<Animator>().GetFloat("Speed"));
     }
 
     [Fact]
