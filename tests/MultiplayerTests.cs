@@ -255,6 +255,30 @@ public class MultiplayerTests : SceneTest
         Assert.False(PlayGamesPlatform.Instance.RealTime.inRoom);
     }
 
+    [Fact]
+    public void AFriendsInvitationOpensTheFriendMatchOnceTheRoomConnects()
+    {
+        PlayGamesPlatform.Activate();
+        Social.localUser.Authenticate(null);
+        Match m = BuildMatch();
+        Host.Frame();
+        m.Maker.StartInbox();
+        Assert.False(PlayGamesPlatform.Instance.RealTime.inRoom);
+        PlayGamesPlatform.Instance.RealTime.pendingInvitation = new GooglePlayGames.BasicApi.Multiplayer.Invitation { InvitationId = "inv-1" };
+        m.Maker.StartInbox();
+        Assert.True(PlayGamesPlatform.Instance.RealTime.inRoom);
+        PlayGamesPlatform.Instance.RealTime.ConnectOpponent();
+        Assert.True(m.Searching.activeSelf && m.Maker.enabled && m.Opponent.enabled);
+        Assert.Equal(10, ObscuredPrefs.GetInt("EntyFee"));
+        Assert.False(m.Swipe.gameObject.activeSelf);
+
+        m.Maker.ExitGame();
+        m.Maker.ShowInbox();
+        Assert.Equal(1, PlayGamesPlatform.Instance.RealTime.inboxShown);
+        m.Maker.StartInvitation();
+        Assert.True(MultiplayerController.Instance.InvitationMatchBool);
+    }
+
     [Theory]
     [InlineData(300, 100, 50, 150)]
     [InlineData(100, 300, 50, 0)]
