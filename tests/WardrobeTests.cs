@@ -34,10 +34,14 @@ public class WardrobeTests : SceneTest
         gender.slider = Scenes.Make("Slider").AddComponent<Slider>();
         gender.BootsSwipe = wardrobe;
         gender.MaleGO.transform.eulerAngles = new Vector3(0, 90, 0);
+        ObscuredPrefs.SetInt("BootsCounterFemale", 1);
         wardrobe.gameObject.SetActive(true);
-        gender.gameObject.SetActive(true);
         Host.Frame();
         Assert.Equal(new List<string> { "Boots1", "Boots2" }, wardrobe.Avaible_Boots);
+        Assert.Equal(5, ObscuredPrefs.GetInt("BootsCurve"));
+        Assert.Equal(10, ObscuredPrefs.GetInt("FemaleBootsCurve"));
+        gender.gameObject.SetActive(true);
+        Host.Frame();
         Assert.Equal("5%", wardrobe.CurveText.text);
 
         wardrobe.BootSwap_R();
@@ -61,7 +65,7 @@ public class WardrobeTests : SceneTest
         Assert.Equal(1f, gender.slider.value);
         wardrobe.TattosSwapLeft();
         Assert.Equal(8, ObscuredPrefs.GetInt("TattoosFemale"));
-        Assert.Equal(1, ObscuredPrefs.GetInt("BootFemale"));
+        Assert.Equal(2, ObscuredPrefs.GetInt("BootFemale"));
         gender.ShowMaleGO();
         Assert.Equal(0, ObscuredPrefs.GetInt("FemaleSelected"));
     }

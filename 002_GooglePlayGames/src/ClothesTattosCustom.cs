@@ -278,7 +278,7 @@ public class ClothesTattosCustom : MonoBehaviour
         for (int i = 0; i < AllBootsPrefab.Count; i++)
         {
             // when it is the selected
-            if (AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounter])
+            if (AllBootsPrefab[i].GetComponent<SuperBall>().TextureName == Avaible_Boots[BootsCounterFemale])
             {
 
                 // get CurveValues
