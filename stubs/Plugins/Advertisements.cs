@@ -25,7 +25,6 @@ namespace UnityEngine.Advertisements
         public static bool IsReady() { return isInitialized; }
         public static bool IsReady(string placementId) { return isInitialized; }
         public static void Show() { Show(null, null); }
-        public static void Show(string placementId) { Show(placementId, null); }
         public static void Show(string placementId, ShowOptions options)
         {
             shownCount++;

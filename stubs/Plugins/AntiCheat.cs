@@ -13,7 +13,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static string GetString(string key) { return PlayerPrefs.GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return PlayerPrefs.GetString(key, defaultValue); }
         public static void SetString(string key, string value) { PlayerPrefs.SetString(key, value); }
-        public static bool HasKey(string key) { return PlayerPrefs.HasKey(key); }
     }
 
     public struct ObscuredInt

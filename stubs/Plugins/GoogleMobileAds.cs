@@ -1,49 +1,38 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no ad is fetched or drawn. Banners and
-// interstitials record whether they were loaded, shown, hidden or destroyed. AdPosition is the
+// interstitials record whether they were loaded, shown or hidden. AdPosition is the
 // game's own enum, so a banner takes its position as any enum value.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
     public class AdSize
     {
-        public static readonly AdSize SmartBanner = new AdSize(0, 0), Banner = new AdSize(320, 50);
+        public static readonly AdSize SmartBanner = new AdSize(0, 0);
         public readonly int Width, Height;
         public AdSize(int width, int height) { Width = width; Height = height; }
     }
 
     public class AdRequest
     {
-        public readonly List<string> TestDevices;
-        AdRequest(List<string> testDevices) { TestDevices = testDevices; }
-
         public class Builder
         {
-            readonly List<string> testDevices = new List<string>();
-            public Builder AddTestDevice(string deviceId) { testDevices.Add(deviceId); return this; }
-            public AdRequest Build() { return new AdRequest(testDevices); }
+            public AdRequest Build() { return new AdRequest(); }
         }
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class BannerView
     {
         public readonly string AdUnitId;
         public readonly AdSize Size;
         public readonly System.Enum Position;
-        public bool Loaded, Shown, Destroyed;
+        public bool Loaded, Shown;
         public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public BannerView(string adUnitId, AdSize size, System.Enum position) { AdUnitId = adUnitId; Size = size; Position = position; Shown = true; }
         public void LoadAd(AdRequest request) { Loaded = true; if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty); }
         public void Show() { Shown = true; }
         public void Hide() { Shown = false; }
-        public void Destroy() { Destroyed = true; Shown = false; }
     }
 
     public class InterstitialAd
@@ -51,12 +40,10 @@ namespace GoogleMobileAds.Api
         public readonly string AdUnitId;
         public bool Loaded;
         public int ShownCount;
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdLoaded;
         public InterstitialAd(string adUnitId) { AdUnitId = adUnitId; }
         public void LoadAd(AdRequest request) { Loaded = true; if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty); }
         public bool IsLoaded() { return Loaded; }
-        public void Show() { if (Loaded) ShownCount++; if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty); }
-        public void Destroy() { Loaded = false; }
+        public void Show() { if (Loaded) ShownCount++; }
     }
 }

@@ -112,7 +112,7 @@ namespace GooglePlayGames.BasicApi
 
 namespace GooglePlayGames.BasicApi.Events
 {
-    public interface IEvent { string Id { get; } }
+    public interface IEvent { }
 }
 
 namespace GooglePlayGames.BasicApi.Multiplayer
@@ -128,15 +128,11 @@ namespace GooglePlayGames.BasicApi.Multiplayer
         void OnRealTimeMessageReceived(bool isReliable, string senderId, byte[] data);
     }
 
-    public class Participant
-    {
-        public string DisplayName, ParticipantId;
-    }
+    public class Participant { }
 
     public class Invitation
     {
         public string InvitationId;
-        public Participant Inviter;
     }
 
     public class TurnBasedMatch { }

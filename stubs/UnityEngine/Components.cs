@@ -10,34 +10,23 @@ namespace UnityEngine
     {
         public static Camera main;
         public bool orthographic;
-        public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
     }
-
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity;
         public bool isKinematic;
-        public bool useGravity = true;
-        public float mass = 1f;
         Vector3 force;
 
-        public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-        public void AddForce(Vector3 f, ForceMode mode)
-        {
-            if (mode == ForceMode.Impulse) velocity += f / mass;
-            else if (mode == ForceMode.VelocityChange) velocity += f;
-            else force += mode == ForceMode.Acceleration ? f * mass : f;
-        }
+        /// <summary>A force for this frame, on a body of mass 1.</summary>
+        public void AddForce(Vector3 f) { force += f; }
 
         internal void Move(float dt)
         {
             if (isKinematic) { force = Vector3.zero; return; }
-            velocity += (force / mass + (useGravity ? Physics.gravity : Vector3.zero)) * dt;
+            velocity += (force + Physics.gravity) * dt;
             force = Vector3.zero;
             transform.position = transform.position + velocity * dt;
         }
@@ -46,7 +35,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
 
     public class BoxCollider : Collider
@@ -84,12 +72,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public float volume = 1f;
-        public float pitch = 1f;
         public bool isPlaying;
         public int playCount;
         public void Play() { isPlaying = true; playCount++; }
-        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) playCount++; lastOneShot = c; }
         public AudioClip lastOneShot;
     }
@@ -118,13 +103,10 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-        readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public Color color = Color.white;
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public void SetTexture(string property, Texture texture) { textures[property] = texture; }
         public Texture GetTexture(string property) { Texture t; return textures.TryGetValue(property, out t) ? t : null; }
-        public void SetColor(string property, Color c) { colors[property] = c; if (property == "_Color") color = c; }
-        public Color GetColor(string property) { Color c; return colors.TryGetValue(property, out c) ? c : property == "_Color" ? color : Color.white; }
+        public void SetColor(string property, Color c) { if (property == "_Color") color = c; }
     }
 
     public class Renderer : Component
@@ -133,7 +115,6 @@ namespace UnityEngine
         /// <summary>The renderer's own materials, as set up by the host.</summary>
         public Material[] materials = new Material[0];
         public Material material { get { return materials.Length > 0 ? materials[0] : null; } set { if (materials.Length == 0) materials = new Material[1]; materials[0] = value; } }
-        public Material sharedMaterial { get { return material; } set { material = value; } }
         internal override void ResetForCopy()
         {
             Material[] own = new Material[materials.Length];
@@ -166,7 +147,6 @@ namespace UnityEngine
     {
         public bool isPlaying;
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
     public struct Particle

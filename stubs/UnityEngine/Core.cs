@@ -32,16 +32,15 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() { destroyed = true; }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
+        public static Object Instantiate(Object original) { return Cloner.Clone(original); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            Object copy = Cloner.Clone(original, null);
+            Object copy = Cloner.Clone(original);
             Transform t = Cloner.TransformOf(copy);
             t.position = position;
             t.rotation = rotation;
             return copy;
         }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent); }
         /// <summary>The first live, active component of the type in the scene.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {
@@ -50,14 +49,12 @@ namespace UnityEngine
                     foreach (Component c in o.components) if (c is T && !c.destroyed) return (T)(Object)c;
             return null;
         }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
     }
 
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         bool activeSelfFlag = true;
-        public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name)
@@ -102,17 +99,6 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public T GetComponentInChildren<T>()
-        {
-            T own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (Transform child in transform.children)
-            {
-                T found = child.gameObject.GetComponentInChildren<T>();
-                if (found != null) return found;
-            }
-            return default(T);
-        }
 
         /// <summary>Finds an active object by name, as Unity's GameObject.Find.</summary>
         public static GameObject Find(string name)
@@ -121,7 +107,6 @@ namespace UnityEngine
             return null;
         }
 
-        public void SendMessage(string methodName) { foreach (Component c in components.ToArray()) Host.Call(c, methodName); }
 
         internal override void DestroyNow()
         {
@@ -137,11 +122,8 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         internal override void DestroyNow() { if (this is Transform) gameObject.DestroyNow(); else destroyed = true; }
         internal virtual void ResetForCopy() { }
     }
@@ -155,7 +137,7 @@ namespace UnityEngine
         internal override void ResetForCopy() { awoken = false; started = false; }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -175,25 +157,11 @@ namespace UnityEngine
             if (newParent != null) newParent.children.Add(this);
             if (worldPositionStays) { position = p; rotation = r; }
         }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-        public Transform Find(string childName)
-        {
-            foreach (Transform c in children) if (c.gameObject.name == childName) return c;
-            return null;
-        }
 
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 local = localPosition + localRotation * Vector3.Scale(localScale, p);
             return parentTransform == null ? local : parentTransform.TransformPoint(local);
-        }
-        public Vector3 InverseTransformPoint(Vector3 p)
-        {
-            if (parentTransform != null) p = parentTransform.InverseTransformPoint(p);
-            Vector3 v = Quaternion.Inverse(localRotation) * (p - localPosition);
-            return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
         }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
@@ -215,13 +183,7 @@ namespace UnityEngine
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-        public void LookAt(Transform target) { LookAt(target.position); }
-        public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
-        public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z); }
-        public void Translate(Vector3 translation) { position = position + rotation * translation; }
     }
 
     public class YieldInstruction { }
@@ -251,12 +213,6 @@ namespace UnityEngine
             Host.Step(c);
             return c;
         }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-        public void StopAllCoroutines() { foreach (Coroutine c in Host.coroutines) if (c.owner == (object)this) c.done = true; }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -269,7 +225,7 @@ namespace UnityEngine
             return o is GameObject ? ((GameObject)o).transform : ((Component)o).transform;
         }
 
-        internal static Object Clone(Object original, Transform parent)
+        internal static Object Clone(Object original)
         {
             if (!(original is GameObject) && !(original is Component))
             {
@@ -284,7 +240,6 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (GameObject g in made)
                 foreach (Component c in g.components) Remap(c, map);
-            if (parent != null) copy.transform.SetParent(parent, false);
             if (copy.activeInHierarchy) Host.WakeTree(copy);
             return original is GameObject ? (Object)copy : (Object)map[original];
         }
@@ -293,7 +248,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(source.name);
             copy.SetActiveQuietly(source.activeSelf);
-            copy.tag = source.tag;
             map[source] = copy;
             made.Add(copy);
             copy.components.Clear();

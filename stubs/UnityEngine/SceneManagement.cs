@@ -8,11 +8,7 @@ namespace UnityEngine.SceneManagement
         public int buildIndex;
     }
 
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone = true;
-        public float progress = 1f;
-    }
+    public class AsyncOperation : YieldInstruction { }
 
     public static class SceneManager
     {

@@ -26,29 +26,27 @@ namespace UnityEngine
     {
         public Vector2 position;
         public TouchPhase phase;
-        public int fingerId;
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9 }
+    public enum KeyCode { None = 0, Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9 }
 
     /// <summary>The host presses and releases buttons and keys and moves the pointer; the down and up
     /// edges last one frame.</summary>
     public static class Input
     {
         static readonly HashSet<string> keysDown = new HashSet<string>();
-        static readonly HashSet<int> buttonsDown = new HashSet<int>(), buttonsUp = new HashSet<int>(), buttonsHeld = new HashSet<int>();
+        static readonly HashSet<int> buttonsDown = new HashSet<int>(), buttonsUp = new HashSet<int>();
         static readonly List<Touch> touches = new List<Touch>();
         public static Vector3 mousePosition;
 
-        public static void PressMouse(int button, Vector2 position) { mousePosition = position; buttonsDown.Add(button); buttonsHeld.Add(button); }
-        public static void ReleaseMouse(int button, Vector2 position) { mousePosition = position; buttonsUp.Add(button); buttonsHeld.Remove(button); }
+        public static void PressMouse(int button, Vector2 position) { mousePosition = position; buttonsDown.Add(button); }
+        public static void ReleaseMouse(int button, Vector2 position) { mousePosition = position; buttonsUp.Add(button); }
         public static void PressKey(string key) { keysDown.Add(key.ToLowerInvariant()); }
         /// <summary>The touches of the next frame.</summary>
         public static void SetTouches(params Touch[] current) { touches.Clear(); touches.AddRange(current); }
 
         public static bool GetMouseButtonDown(int button) { return buttonsDown.Contains(button); }
         public static bool GetMouseButtonUp(int button) { return buttonsUp.Contains(button); }
-        public static bool GetMouseButton(int button) { return buttonsHeld.Contains(button); }
         public static bool GetKeyDown(string key) { return keysDown.Contains(key.ToLowerInvariant()); }
         public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
         public static int touchCount { get { return touches.Count; } }
@@ -61,7 +59,7 @@ namespace UnityEngine
         }
 
         internal static void EndFrame() { keysDown.Clear(); buttonsDown.Clear(); buttonsUp.Clear(); touches.Clear(); }
-        internal static void Clear() { EndFrame(); buttonsHeld.Clear(); mousePosition = Vector3.zero; }
+        internal static void Clear() { EndFrame(); mousePosition = Vector3.zero; }
     }
 
     /// <summary>Saved values, kept in memory for the run.</summary>
@@ -70,25 +68,19 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static int GetInt(string key, int defaultValue = 0) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0f) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
         public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public static class Debug
     {
         /// <summary>Every message logged in this run, for the host to read.</summary>
         public static readonly List<string> logs = new List<string>();
-        public static bool echo;
         public static void Log(object message) { Write("" + message); }
         public static void LogWarning(object message) { Write("Warning: " + message); }
         public static void LogError(object message) { Write("Error: " + message); }
-        static void Write(string line) { logs.Add(line); if (echo) Console.WriteLine(line); }
+        static void Write(string line) { logs.Add(line); }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
@@ -101,12 +93,8 @@ namespace UnityEngine
         public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
         /// <summary>The level the scripts asked for last, by Application.LoadLevel.</summary>
         public static string loadedLevelName;
-        public static bool quitRequested;
         public static void LoadLevel(string name) { loadedLevelName = name; }
-        public static void LoadLevel(int index) { loadedLevelName = index.ToString(); }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
-        public static void Quit() { quitRequested = true; }
-        internal static void Reset() { platform = RuntimePlatform.Android; internetReachability = NetworkReachability.NotReachable; loadedLevelName = null; quitRequested = false; }
+        internal static void Reset() { platform = RuntimePlatform.Android; internetReachability = NetworkReachability.NotReachable; loadedLevelName = null; }
     }
 
     /// <summary>Serves what the host registers under a path, as a project's Resources folders would;
@@ -170,7 +158,6 @@ namespace UnityEngine
             }
             return best <= 1f;
         }
-        public static bool Linecast(Vector3 start, Vector3 end) { RaycastHit hit; return Linecast(start, end, out hit); }
 
         static bool Enter(Bounds b, Vector3 p, Vector3 q, out float enter)
         {
@@ -197,8 +184,6 @@ namespace UnityEngine
     {
         public readonly string url;
         public WWW(string url) { this.url = url; }
-        public bool isDone { get { return true; } }
-        public string error { get { return null; } }
         public Texture2D texture { get { return new Texture2D(8, 8); } }
     }
 

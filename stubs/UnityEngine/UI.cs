@@ -5,7 +5,6 @@ namespace UnityEngine
     public class RectTransform : Component
     {
         public Vector2 sizeDelta;
-        public Vector2 anchoredPosition;
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
     }
 }
@@ -24,7 +23,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
@@ -35,16 +33,11 @@ namespace UnityEngine.UI
 
     public class Slider : Behaviour
     {
-        public float minValue, maxValue = 1f, value;
+        public float value;
     }
 
     public class Scrollbar : Behaviour
     {
-        public float value, size;
-    }
-
-    public class Button : Behaviour
-    {
-        public bool interactable = true;
+        public float value;
     }
 }
