@@ -58,7 +58,7 @@ public static class Scenes
     }
 
     /// <summary>The free-kick scene: the game logic, the ball on its kick spot, the kicker, the
-    /// keeper, the goal's targets and the camera.</summary>
+    /// keeper, the goal's targets (two boxes in the top corners) and the camera.</summary>
     public class FreeKick
     {
         public GameObject Logic, Ball, Spot, Camera, Target, FinalTarget, GoalKeeper, Glow, Movable, MainTarget;
@@ -118,7 +118,13 @@ public static class Scenes
         s.Score = s.Logic.AddComponent<StartScript>();
         s.Logic.AddComponent<ObsticlesScript>().ObsticlesGO = new[] { Make("Wall"), Make("Barrels") };
         s.Score.ScoreText = MakeText("ScoreText");
-        s.Score.GoalTargetsGO = new[] { Make("GoalTarget0", null, false), Make("GoalTarget1", null, false) };
+        s.Ball.GetComponent<HitScript>().StartScript_Script = s.Score;
+        s.Score.GoalTargetsGO = new[] { Make("GoalTarget0"), Make("GoalTarget1") };
+        for (int i = 0; i < 2; i++)
+        {
+            s.Score.GoalTargetsGO[i].transform.position = new Vector3(i == 0 ? -1.8f : 1.8f, 1.9f, -12f);
+            s.Score.GoalTargetsGO[i].AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 0.2f);
+        }
         s.Score.ExtraBorderGO = Make("ExtraBorder", null, false);
         s.Score.GameOverGO = Make("GameOver", null, false);
         s.Swipe.Ball = s.Ball;

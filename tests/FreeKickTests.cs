@@ -46,11 +46,64 @@ public class FreeKickTests : SceneTest
         Assert.False(s.MainTarget.activeSelf);
         Assert.True(s.Score.GoalTargetsGO[1].activeSelf);
 
+        Host.RunSeconds(1f);
+        Assert.True((s.Ball.transform.localPosition - new Vector3(0.497f, 0.124f, 0.77f)).magnitude < 1e-4f);
+        Assert.Equal(0f, body.velocity.magnitude);
+        Scenes.Swipe(new Vector2(540, 200), new Vector2(540, 1100));
+        Host.RunSeconds(0.35f);
+        Assert.True(body.velocity.z < -10 && body.velocity.y > 0);
+
         s.Score.ScoreInt = 75;
         GameObject points = Scenes.Make("Points");
         points.AddComponent<SendPointsBack>().GameLogicGO = s.Logic;
         points.GetComponent<SendPointsBack>().AddPoints();
         Assert.Equal("75", s.Score.ScoreText.text);
+    }
+
+    [Fact]
+    public void ABallThatHitsAShownGoalTargetHidesItAndScores()
+    {
+        Scenes.FreeKick s = Scenes.BuildFreeKick();
+        Host.Frame();
+        s.Score.MultiPlayer = 2;
+        s.Score.ExtraMultiplier = 3;
+        Scenes.Swipe(new Vector2(540, 200), new Vector2(700, 1100));
+        Host.RunSeconds(1.5f);
+        Assert.False(s.Score.GoalTargetsGO[0].activeSelf);
+        Assert.True(s.Score.GoalTargetsGO[1].activeSelf);
+        Assert.Equal(1, s.Score.NewScoreInt);
+        Assert.Equal(150, s.Score.ScoreInt);
+        Assert.Equal("150", s.Score.ScoreText.text);
+        for (int i = 0; i < 600 && s.Swipe.ShootStartedBool; i++) Host.Frame();
+        Assert.Equal(1, s.Score.TotalShootsHitted);
+        Assert.True(s.Score.GoalTargetsGO[0].activeSelf);
+    }
+
+    [Fact]
+    public void TheBallCountsEachBoxItEntersAndCurvesOnlyUntilItsSecondHit()
+    {
+        Scenes.FreeKick s = Scenes.BuildFreeKick();
+        GameObject wall = Scenes.Make("WallBox"), net = Scenes.Make("NetBox");
+        wall.transform.position = new Vector3(0, 1, -5);
+        wall.AddComponent<BoxCollider>().size = new Vector3(6, 6, 0.5f);
+        net.transform.position = new Vector3(0, 1, -13.5f);
+        net.AddComponent<BoxCollider>().size = new Vector3(20, 10, 1);
+        Host.Frame();
+        Scenes.Swipe(new Vector2(540, 200), new Vector2(540, 1100));
+        HitScript hits = s.Ball.GetComponent<HitScript>();
+        while (s.Ball.transform.position.z > -6) Host.Frame();
+        Assert.Equal(1, hits.HitCounterInt);
+        while (s.Ball.transform.position.z > -14) Host.Frame();
+        Assert.Equal(2, hits.HitCounterInt);
+        Assert.Equal(0, s.Score.ScoreInt);
+
+        Rigidbody body = s.Ball.GetComponent<Rigidbody>();
+        float sideways = body.velocity.x;
+        Input.PressMouse(0, new Vector2(540, 900));
+        Host.Frame();
+        Input.mousePosition = new Vector2(300, 900);
+        Host.RunFrames(10);
+        Assert.Equal(sideways, body.velocity.x);
     }
 
     [Fact]
@@ -80,7 +133,7 @@ public class FreeKickTests : SceneTest
     }
 
     [Fact]
-    public void ASwipeShorterThanAFifthOfTheScreenKicksNothing()
+    public void ASwipeShorterThanAFifthOfTheScreenKicksNothingAndTheNextIsTimedFromItsOwnPress()
     {
         Scenes.FreeKick s = Scenes.BuildFreeKick();
         Host.Frame();
@@ -89,5 +142,9 @@ public class FreeKickTests : SceneTest
         Assert.True(s.Ball.GetComponent<Rigidbody>().isKinematic);
         Assert.Equal(0, s.Score.TotalShootsStarted);
         Assert.False(s.Shoot.startTimer);
+
+        Scenes.Swipe(new Vector2(540, 300), new Vector2(540, 1300));
+        Assert.True(s.Shoot.startTimer);
+        Assert.Equal(0.45f - 8f / 60f, s.Swipe.SwipeSpeed, 4);
     }
 }

@@ -109,6 +109,8 @@ public class MouseSwipe : MonoBehaviour
 			if (Input.GetMouseButtonUp(0))
 			{
 				GetStartPoint = false;
+				PressedBool = false;
+				Timer = 0f;
 				secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 				// Swipe length is measured as a fraction of screen height, so the 0.2 threshold
 				// means a fifth of the screen on any resolution.
@@ -117,8 +119,6 @@ public class MouseSwipe : MonoBehaviour
 				{
 					Vector2 vector = secondPressPos - firstPressPos / 2f;
 					vector *= 10f;
-					PressedBool = false;
-					Timer = 0f;
 					currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 					currentSwipe.Normalize();
 					v2 = secondPressPos - firstPressPos;

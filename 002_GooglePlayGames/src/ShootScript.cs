@@ -151,6 +151,8 @@ public class ShootScript : MonoBehaviour {
 		ProjecTileTarget.CalcOnce = false;
 		ProjecTileTarget.FinalTargetP.SetActive(false);
 		BallGO.GetComponent<HitScript>().HitCounterInt = 0;
+		BallGO.GetComponent<Rigidbody>().isKinematic = true;
+		BallGO.GetComponent<Rigidbody>().velocity = Vector3.zero;
 		MouseSwipeScript.ShootStartedBool = false;
 		
 		if(PowerShotBool) {

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's built-in components and assets that the scripts use: Camera,
-// Rigidbody (moved each frame by its velocity, forces and gravity), Collider and BoxCollider,
+// Rigidbody (moved each frame by its velocity, forces and gravity; entering a BoxCollider sends
+// OnCollisionEnter to its scripts, with no bounce), Collider and BoxCollider, Collision,
 // Animator (stores what it is told), AudioSource, Renderer and Material, textures and sprites,
 // LineRenderer, TrailRenderer, ParticleSystem and the legacy ParticleEmitter. Nothing is drawn.
 using System.Collections.Generic;
@@ -19,17 +20,32 @@ namespace UnityEngine
         public Vector3 velocity;
         public bool isKinematic;
         Vector3 force;
+        List<Collider> touching = new List<Collider>();
 
         /// <summary>A force for this frame, on a body of mass 1.</summary>
         public void AddForce(Vector3 f) { force += f; }
 
+        /// <summary>Moves the body; a box it enters on the way gets OnCollisionEnter sent to this object's scripts.</summary>
         internal void Move(float dt)
         {
             if (isKinematic) { force = Vector3.zero; return; }
             velocity += (force + Physics.gravity) * dt;
             force = Vector3.zero;
-            transform.position = transform.position + velocity * dt;
+            Vector3 from = transform.position;
+            transform.position = from + velocity * dt;
+            List<Collider> now = Physics.Touched(from, transform.position, gameObject);
+            foreach (Collider c in now)
+                if (!touching.Contains(c))
+                    foreach (Component script in gameObject.components.ToArray())
+                        if (script is MonoBehaviour) Host.Call(script, "OnCollisionEnter", new Collision { gameObject = c.gameObject });
+            touching = now;
         }
+    }
+
+    /// <summary>What OnCollisionEnter is told: the object that was hit.</summary>
+    public class Collision
+    {
+        public GameObject gameObject;
     }
 
     public class Collider : Component

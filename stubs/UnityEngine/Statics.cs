@@ -159,6 +159,19 @@ namespace UnityEngine
             return best <= 1f;
         }
 
+        /// <summary>The enabled box colliders of other objects that the segment from start to end touches.</summary>
+        internal static List<Collider> Touched(Vector3 start, Vector3 end, GameObject self)
+        {
+            List<Collider> list = new List<Collider>();
+            float t;
+            foreach (GameObject o in Host.objects.ToArray())
+            {
+                BoxCollider box = o.GetComponent<BoxCollider>();
+                if (o != self && o.activeInHierarchy && box != null && box.enabled && Enter(box.bounds, start, end, out t)) list.Add(box);
+            }
+            return list;
+        }
+
         static bool Enter(Bounds b, Vector3 p, Vector3 q, out float enter)
         {
             float t0 = 0, t1 = 1;
