@@ -219,7 +219,19 @@ public class MultiplayerTests : SceneTest
         Assert.True(m.Opponent.Player2_Arrows[1].activeSelf && !m.Opponent.Player2_Arrows[2].activeSelf);
         Assert.Equal(150, m.Board.TotalScoreInt_Player22);
 
-        m.Game.Score.NewScoreInt = 5;
+        Scenes.Swipe(new Vector2(540, 200), new Vector2(700, 1100));
+        for (int i = 0; i < 600 && !m.Game.Swipe.ShootStartedBool; i++) Host.Frame();
+        for (int i = 0; i < 600 && m.Game.Swipe.ShootStartedBool; i++) Host.Frame();
+        Host.RunSeconds(1.3f);
+        Assert.Equal(new byte[] { 1, 1, 1 }, room.sentMessages[room.sentMessages.Count - 1][8..11]);
+        int fee = ObscuredPrefs.GetInt("EntyFee");
+        m.Board.StartWinBoard();
+        Host.RunSeconds(1.5f);
+        Assert.Equal("25", m.Board.TotalPointsText_Player1.text);
+        Assert.Equal("1", m.Board.TotalShotsText_Player1.text);
+        Assert.Equal("100", m.Board.PercentageText_Player1.text);
+        Assert.Equal(500 - fee, ObscuredPrefs.GetInt("Gold"));
+
         m.Starter.RestartGame();
         room.Deliver(State(3, 2, 1));
         Host.RunSeconds(3.5f);
@@ -227,6 +239,17 @@ public class MultiplayerTests : SceneTest
         Assert.Equal(0, m.Game.Score.NewScoreInt);
         Assert.Equal("0", m.Opponent.Player2_Score_Text.text);
         Assert.False(m.Board.gameObject.activeSelf);
+        int sent = room.sentMessages.Count;
+        room.Deliver(State(2, 2, 0));
+        Host.RunSeconds(1.3f);
+        Assert.Equal("100", m.Opponent.Player2_Score_Text.text);
+        Assert.True(room.sentMessages.Count > sent);
+        m.Board.gameObject.SetActive(true);
+        m.Board.StartWinBoard();
+        Host.RunSeconds(1.5f);
+        Assert.Equal("0", m.Board.TotalPointsText_Player1.text);
+        Assert.Equal("100", m.Board.TotalPointsText_Player2.text);
+        Assert.Equal(500 - 2 * fee, ObscuredPrefs.GetInt("Gold"));
 
         m.Maker.ExitGame();
         Assert.False(room.inRoom);
@@ -291,9 +314,9 @@ public class MultiplayerTests : SceneTest
         Match m = BuildMatch();
         Host.Frame();
         ObscuredPrefs.SetInt("EntyFee", fee);
-        m.Board.TotalScoreInt2 = mine;
-        m.Board.TotalShotsInt = 20;
-        m.Board.HitShotsInt = 10;
+        m.Game.Score.ScoreInt = mine;
+        m.Game.Score.TotalShootsStarted = 20;
+        m.Game.Score.TotalShootsHitted = 10;
         m.Board.TotalScoreInt_Player22 = theirs;
         m.Board.StartWinBoard();
         Assert.Equal(300, ObscuredPrefs.GetInt("Experience"));

@@ -302,8 +302,9 @@ public class Matchmaker : MonoBehaviour
 
 	/// <summary>
 	/// Clears only the per-match scores and keeps the name, avatar and country. Setting
-	/// SendNotToMuch to 3 skips the three identity messages and goes straight back to sending full
-	/// state.
+	/// SendNotToMuch to 4 skips the three identity messages and the start of the match, which the
+	/// first match has done (StartGameOnce2 stays set), and goes straight back to sending and
+	/// showing the live state.
 	/// </summary>
 	public void RematchReset()
 	{
@@ -322,7 +323,7 @@ public class Matchmaker : MonoBehaviour
 		Multiplier = 0;
 		MultiplierCounter = 0;
 		ExtraMultiplier = 0;
-		SendNotToMuch = 3;
+		SendNotToMuch = 4;
 	}
 
 	/// <summary>

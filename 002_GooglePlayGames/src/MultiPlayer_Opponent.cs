@@ -396,6 +396,7 @@ public class MultiPlayer_Opponent : MonoBehaviour
          MultiPlayer_WinBoard_GO.GetComponent<MultiPlayer_winBoard>().TotalShotsInt_Player2 = 0;
          MultiPlayer_WinBoard_GO.GetComponent<MultiPlayer_winBoard>().TotalScoreInt_Player22 = 0;
          MultiPlayer_WinBoard_GO.GetComponent<MultiPlayer_winBoard>().HitShotsInt_Player2 = 0;
+         MultiPlayer_WinBoard_GO.GetComponent<MultiPlayer_winBoard>().CalcOnce = false;
      }
 
 

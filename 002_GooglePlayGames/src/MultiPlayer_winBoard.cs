@@ -39,16 +39,21 @@ public class MultiPlayer_winBoard : MonoBehaviour
      }
 
      int WinningInt;
-     bool CalcOnce;
+     public bool CalcOnce;
 
      IEnumerator ShowWinBoard()
      {
-         // CalcOnce is never reset in this class, so rewards are applied only on the first call
-         // for each instance.
+         // CalcOnce is set back between matches (MultiPlayer_Opponent.ResetOpponent), so each
+         // match's rewards are applied once.
          if (CalcOnce == false)
          {
              CalcOnce = true;
              MultiPlayerGO.GetComponent<Matchmaker>().NoMoreUpdate2 = true;
+             // Player 1 is this player: the totals of this round's score keeper.
+             StartScript MyScore = MultiPlayerGO.GetComponent<Matchmaker>().GameLogicGO.GetComponent<StartScript>();
+             TotalScoreInt2 = MyScore.ScoreInt;
+             TotalShotsInt = MyScore.TotalShootsStarted;
+             HitShotsInt = MyScore.TotalShootsHitted;
 
              TotalPointsText_Player1.text = TotalScoreInt2.ToString();
              // With zero shots the hit rate is 0, which avoids dividing by zero.
