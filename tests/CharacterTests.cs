@@ -10,9 +10,20 @@ public class CharacterTests : SceneTest
     {
         Scenes.BuildMainMenu();
         Host.Frame();
-        ObscuredPrefs.SetInt("BootsPower", 10);
-        ObscuredPrefs.SetInt("BootsCurve", 12);
-        ObscuredPrefs.SetInt("FemaleBootsCurve", 20);
+        for (int i = 1; i <= 2; i++)
+        {
+            SuperBall boots = Fill.Item<SuperBall>("BootsPrefab", "BootsItem" + i);
+            boots.TextureName = "Boots" + i;
+            boots.CurveInt = i == 1 ? 12 : 20;
+            boots.Speed = 10;
+            ObscuredPrefs.SetInt("Boots" + i + "Store", 1);
+        }
+        ObscuredPrefs.SetInt("BootsCounterFemale", 1);
+        ClothesTattosCustom wardrobe = Fill.Script<ClothesTattosCustom>("Wardrobe");
+        wardrobe.PlayerMesh = Fill.Mesh("WardrobeMale");
+        wardrobe.PlayerMeshFemale = Fill.Mesh("WardrobeFemale");
+        wardrobe.gameObject.SetActive(true);
+        Host.Frame();
         Fill.Item<ClothScript>("ClothPrefabs", "Item00").Accuracy = 4;
         GameObject ball = Host.Prefab("Ball00");
         ball.AddComponent<SuperBall>().Prezission = 5;

@@ -59,14 +59,22 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void TattooShopBuysUnderTheTattoosName()
+    public void TattooShopBuysUnderTheTattoosNameAndBeepsWhenShort()
     {
         Cloth("TattoosPrefab", "Tattoo 0", 10, false);
         Cloth("TattoosPrefab", "Tattoo 1", 30, true);
         Cloth("TattoosPrefab", "Tattoo 2", 500, false);
         ObscuredPrefs.SetInt("Tattoo 0", 1);
-        BuyTattoos shop = Open(Fill.Script<BuyTattoos>("TattooShop"));
+        BuyTattoos shop = Fill.Script<BuyTattoos>("TattooShop");
+        AudioSource beep = shop.BeepSoundGO.AddComponent<AudioSource>();
+        shop.BeepSoundGO.AddComponent<PlaySingleSound>();
+        Open(shop);
         Assert.Equal("30", shop.Money_Price_Text[0].text);
+        ObscuredPrefs.SetInt("Money", 20);
+        shop.BuyClothScript(0);
+        Assert.Equal(1, beep.playCount);
+        Assert.Equal(0, ObscuredPrefs.GetInt("Tattoo 1"));
+        ObscuredPrefs.SetInt("Money", 40);
         shop.BuyClothScript(0);
         Assert.Equal(10, ObscuredPrefs.GetInt("Money"));
         Assert.Equal(1, ObscuredPrefs.GetInt("Tattoo 1"));
@@ -74,23 +82,30 @@ public class ShopTests : SceneTest
         shop.BuyClothScript(0);
         Assert.Equal(300, ObscuredPrefs.GetInt("Gold"));
         Assert.Equal(0, ObscuredPrefs.GetInt("Tattoo 2"));
+        Assert.Equal(2, beep.playCount);
     }
 
     [Fact]
-    public void ClothShopBuysIntoTheStoreKey()
+    public void ClothShopBuysIntoTheStoreKeyAndWearsTheClothsNumber()
     {
-        for (int i = 0; i < 3; i++) Cloth("ClothPrefabs", "Item0" + i, 100 * (i + 1), false);
-        ObscuredPrefs.SetInt("Item00Store", 1);
+        for (int i = 0; i < 3; i++) Cloth("ClothPrefabs", "Cloth" + i, 100 * (i + 1), false);
+        Cloth("ClothPrefabs", "Cloth5", 30, true);
+        ObscuredPrefs.SetInt("Cloth0Store", 1);
         BuyCloth shop = Open(Fill.Script<BuyCloth>("ClothShop"));
         Assert.Equal("200", shop.Gold_Price_Text[0].text);
         shop.SwipeR(0);
         Assert.Equal("300", shop.Gold_Price_Text[0].text);
         shop.BuyClothScript(0);
         Assert.Equal(0, ObscuredPrefs.GetInt("Gold"));
-        Assert.Equal(1, ObscuredPrefs.GetInt("Item02Store"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("Cloth2Store"));
+        Assert.Equal(2, ObscuredPrefs.GetInt("Cloth"));
+        Assert.Equal("30", shop.Money_Price_Text[0].text);
+        shop.BuyClothScript(0);
+        Assert.Equal(10, ObscuredPrefs.GetInt("Money"));
+        Assert.Equal(5, ObscuredPrefs.GetInt("Cloth"));
         Assert.Equal("200", shop.Gold_Price_Text[0].text);
         shop.BuyClothScript(0);
-        Assert.Equal(0, ObscuredPrefs.GetInt("Item01Store"));
+        Assert.Equal(0, ObscuredPrefs.GetInt("Cloth1Store"));
     }
 
     [Fact]
@@ -102,13 +117,16 @@ public class ShopTests : SceneTest
             b.TextureName = "Boots" + i;
             b.Price = i < 32 ? 100 + i : 40;
             b.MoneyBuyBool = i >= 32;
-            b.CurveInt = 5;
-            b.Speed = 7;
+            b.CurveInt = i < 32 ? 5 : 30;
+            b.Speed = i < 32 ? 7 : 25;
         }
         ObscuredPrefs.SetInt("Boots0Store", 1);
         BuyBoots shop = Open(Fill.Script<BuyBoots>("BootsShop"));
         Assert.Equal("101", shop.Gold_Price_Text[0].text);
         Assert.Equal("40", shop.Money_Price_Text[1].text);
+        Assert.Equal("Curve: 30 %", shop.Ball_Accuracy_Text[1].text);
+        Assert.Equal("Power: 25 %", shop.Ball_Power_Text[1].text);
+        Assert.Equal("Power: 7 %", shop.Ball_Power_Text[0].text);
         shop.SwipeL(0);
         Assert.Equal("131", shop.Gold_Price_Text[0].text);
         Assert.Equal("Curve: 5 %", shop.Ball_Accuracy_Text[0].text);
@@ -120,35 +138,49 @@ public class ShopTests : SceneTest
         Assert.Equal(1, ObscuredPrefs.GetInt("Boots32Store"));
         shop.BuySuperBall(1);
         Assert.Equal(0, ObscuredPrefs.GetInt("Boots33Store"));
+
+        for (int i = 0; i < 32; i++) ObscuredPrefs.SetInt("Boots" + i + "Store", 1);
+        Assert.Equal("Curve: 30 %", Open(Fill.Script<BuyBoots>("SoldOutShop")).Ball_Accuracy_Text[1].text);
     }
 
     [Fact]
-    public void HairShopBuysAHairAndItsTwinForTheOtherHead()
+    public void HairShopOffersEveryUnownedHairAndBuysAHairAndItsTwinForTheOtherHead()
     {
-        BuyHairs shop = Fill.Script<BuyHairs>("HairShop");
-        for (int i = 0; i < 5; i++)
-        {
-            HairScript boy = Scenes.Make("BoyHair" + i).AddComponent<HairScript>();
-            boy.gameObject.AddComponent<MeshRenderer>().materials = new[] { new Material() };
-            boy.BoyBool = true;
-            boy.HairPositionInt = new[] { 0, 1, 3, 19, 5 }[i];
-            boy.Price = new[] { 0, 80, 90, 120, 60 }[i];
-            shop.AvaibleHairs_BOY.Add(boy.gameObject);
-        }
-        ObscuredPrefs.SetInt("Hair1", 1);
+        BuyHairs shop = HairShop();
+        for (int i = 1; i < 19; i++) ObscuredPrefs.SetInt("Hair" + i, 1);
+        ObscuredPrefs.SetInt("Hair30", 1);
         Open(shop);
-        Assert.Equal("60", shop.Gold_Price_Text[0].text);
+        Assert.Equal(2, shop.AllAvaibleHairs.Count);
+        Assert.Equal("50", shop.Gold_Price_Text[0].text);
+        Assert.True(shop.FemaleIconGO.activeSelf);
+        shop.SwipeR(0);
+        Assert.Equal("119", shop.Gold_Price_Text[0].text);
         Assert.True(shop.MaleIconGO.activeSelf);
-        shop.SwipeL(0);
-        Assert.Equal("120", shop.Gold_Price_Text[0].text);
         shop.BuyHairScript(0);
-        Assert.Equal(180, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal(181, ObscuredPrefs.GetInt("Gold"));
         Assert.Equal(1, ObscuredPrefs.GetInt("Hair19"));
         Assert.Equal(1, ObscuredPrefs.GetInt("Hair43"));
-        Assert.Equal("60", shop.Gold_Price_Text[0].text);
-        ObscuredPrefs.SetInt("Gold", 59);
+        Assert.Equal("50", shop.Gold_Price_Text[0].text);
+        ObscuredPrefs.SetInt("Gold", 49);
         shop.BuyHairScript(0);
-        Assert.Equal(59, ObscuredPrefs.GetInt("Gold"));
-        Assert.Equal(0, ObscuredPrefs.GetInt("Hair5"));
+        Assert.Equal(49, ObscuredPrefs.GetInt("Gold"));
+
+        Assert.Empty(Open(HairShop()).AllAvaibleHairs);
+    }
+
+    /// <summary>Boy hairs 0 to 19 at their own positions, girl hairs at positions 30 and 43.</summary>
+    static BuyHairs HairShop()
+    {
+        BuyHairs shop = Fill.Script<BuyHairs>("HairShop");
+        for (int i = 0; i < 22; i++)
+        {
+            HairScript hair = Scenes.Make("Hair" + i).AddComponent<HairScript>();
+            hair.gameObject.AddComponent<MeshRenderer>().materials = new[] { new Material() };
+            hair.BoyBool = i < 20;
+            hair.HairPositionInt = i < 20 ? i : new[] { 30, 43 }[i - 20];
+            hair.Price = i < 20 ? 100 + i : 50;
+            (hair.BoyBool ? shop.AvaibleHairs_BOY : shop.AvaibleHairs_GIRL).Add(hair.gameObject);
+        }
+        return shop;
     }
 }

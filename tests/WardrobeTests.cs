@@ -39,6 +39,7 @@ public class WardrobeTests : SceneTest
         Host.Frame();
         Assert.Equal(new List<string> { "Boots1", "Boots2" }, wardrobe.Avaible_Boots);
         Assert.Equal(5, ObscuredPrefs.GetInt("BootsCurve"));
+        Assert.Equal(3, ObscuredPrefs.GetInt("BootsPower"));
         Assert.Equal(10, ObscuredPrefs.GetInt("FemaleBootsCurve"));
         gender.gameObject.SetActive(true);
         Host.Frame();
@@ -48,10 +49,16 @@ public class WardrobeTests : SceneTest
         Assert.Equal(2, ObscuredPrefs.GetInt("Boot"));
         Assert.Equal(10, ObscuredPrefs.GetInt("BootsCurve"));
         Assert.Equal("6%", wardrobe.PowerText.text);
+        Assert.Equal(6, ObscuredPrefs.GetInt("BootsPower"));
+        wardrobe.BootSwap_L();
+        Assert.Equal(3, ObscuredPrefs.GetInt("BootsPower"));
+        wardrobe.BootSwap_R();
         Assert.Same(Resources.Load("Boots/Boots2"), wardrobe.PlayerMesh.GetComponent<Renderer>().materials[0].GetTexture("_MainTex"));
         wardrobe.TattosSwapRight();
         Assert.Equal(8, ObscuredPrefs.GetInt("Tattoos"));
         Assert.Same(Resources.Load("Tattoos/Tattoo 8"), wardrobe.PlayerMesh.GetComponent<Renderer>().materials[2].GetTexture("_Overlay2"));
+        wardrobe.TattosSwapLeft();
+        Assert.Equal(0, ObscuredPrefs.GetInt("TattoosCustomization"));
         wardrobe.ShortsSwap();
         Assert.Equal(7, ObscuredPrefs.GetInt("Short"));
         wardrobe.ClothSwapRight();
@@ -66,8 +73,13 @@ public class WardrobeTests : SceneTest
         wardrobe.TattosSwapLeft();
         Assert.Equal(8, ObscuredPrefs.GetInt("TattoosFemale"));
         Assert.Equal(2, ObscuredPrefs.GetInt("BootFemale"));
+        wardrobe.ClothSwapRight();
+        Assert.Equal(1, ObscuredPrefs.GetInt("ClothFemale"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("Cloth"));
         gender.ShowMaleGO();
         Assert.Equal(0, ObscuredPrefs.GetInt("FemaleSelected"));
+        wardrobe.TattosSwapRight();
+        Assert.Equal(8, ObscuredPrefs.GetInt("Tattoos"));
     }
 
     [Fact]

@@ -209,13 +209,17 @@ public class BuyBoots : MonoBehaviour
         }
 
         //Equal for both Normal Boots & Special Boots - don't remove this comment
-        Ball_Accuracy_Text[0].text = "Curve: " + AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt.ToString() + " %";
-        // Both stat rows are filled here from the normal list, at the position of whichever line
-        // CurrenINT was last set to.
-        Ball_Power_Text[0].text = "Power: " + AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed.ToString() + " %";
-
-        Ball_Accuracy_Text[1].text = "Curve: " + AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().CurveInt.ToString() + " %";
-        Ball_Power_Text[1].text = "Power: " + AvaibleBoots_NORMAL[Boots_Int[CurrenINT]].GetComponent<SuperBall>().Speed.ToString() + " %";
+        // Each row shows its own line's pair; a sold-out line keeps its row as it is.
+        if (AvaibleBoots_NORMAL.Count > 0)
+        {
+            Ball_Accuracy_Text[0].text = "Curve: " + AvaibleBoots_NORMAL[Boots_Int[0]].GetComponent<SuperBall>().CurveInt.ToString() + " %";
+            Ball_Power_Text[0].text = "Power: " + AvaibleBoots_NORMAL[Boots_Int[0]].GetComponent<SuperBall>().Speed.ToString() + " %";
+        }
+        if (AvaibleBoots_SPECIAL.Count > 0)
+        {
+            Ball_Accuracy_Text[1].text = "Curve: " + AvaibleBoots_SPECIAL[Boots_Int[1]].GetComponent<SuperBall>().CurveInt.ToString() + " %";
+            Ball_Power_Text[1].text = "Power: " + AvaibleBoots_SPECIAL[Boots_Int[1]].GetComponent<SuperBall>().Speed.ToString() + " %";
+        }
     }
 
     //Switching boots to left - don't remove this comment

@@ -304,27 +304,9 @@ public class BuyCloth : MonoBehaviour {
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().ClothName + "Store", 1);
                 Global_Money_GO.GetComponent<globalMoney>().CalcMoney(BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().Price);
                 
-                // The loop runs from 0 up to and including BuyList.Count, checking names
-                // Cloth0..ClothN. The bought item is still in the list at this point.
-                for (int i = 0; i <= BuyList.Count; i++)
-                {
-                    YourClothes.Add("Cloth" + i.ToString());
-
-                    if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt(YourClothes[i] + "Store") == 1)
-                    {
-                        EarnedClothes.Add(YourClothes[i]);
-                    }
-                }
-
-                // Money purchases save the item's position among owned names, not its number.
-                // Example: owned Cloth0 and Cloth3, bought Cloth3, so "Cloth" becomes 1.
-                for (int i = 0; i < EarnedClothes.Count; i++)
-                {
-                    if (EarnedClothes[i] + "Store" == BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().ClothName + "Store")
-                    {
-                        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Cloth", i);
-                    }
-                }
+                // Money purchases save the cloth's number too, as the gold path does: "Cloth5"
+                // gives 5.
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Cloth", int.Parse(Regex.Replace(BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().ClothName, "[^0-9]", "")));
 
                 YourClothes.Clear();
                 EarnedClothes.Clear();

@@ -32,15 +32,15 @@ public class BuyHairs : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Index 1 is the start point, and the forward wrap in SwipeRight also returns to 1, so
-        // entry 0 of the list is never stepped onto from there.
-        Hairs_Int[0] = 1;
+        // Index 0 is the start point, and the forward wrap in SwipeRight also returns to 0.
+        Hairs_Int[0] = 0;
 
 
 
 
-        // BOY entries are taken from index 1 and GIRL from 0, each owned-check keyed "Hair" plus
-        // the loop index, so both lists read the same keys for equal positions.
+        // BOY entries are taken from index 1 and GIRL from 0. A boy hair's owned-check is keyed
+        // "Hair" plus the loop index, a girl hair's "Hair" plus its HairPositionInt, as purchases
+        // write them.
         for (int i = 1; i < AvaibleHairs_BOY.Count; i++)
         {
             if (ObscuredPrefs.GetInt("Hair" + i) == 0)
@@ -53,7 +53,7 @@ public class BuyHairs : MonoBehaviour
         }
         for (int i = 0; i < AvaibleHairs_GIRL.Count; i++)
         {
-            if (ObscuredPrefs.GetInt("Hair" + i) == 0)
+            if (ObscuredPrefs.GetInt("Hair" + AvaibleHairs_GIRL[i].GetComponent<HairScript>().HairPositionInt) == 0)
             {
                 AllAvaibleHairs.Add(AvaibleHairs_GIRL[i]);
             }
@@ -127,9 +127,8 @@ public class BuyHairs : MonoBehaviour
         if (SwipeList.Count > 0)
         {
             Hairs_Int[CurrenINT]--;
-            // Uses <= 0, so reaching 0 also wraps to the last item; with 4 items, index 1 goes to
-            // 3.
-            if (Hairs_Int[CurrenINT] <= 0)
+            // Below 0 wraps to the last item; with 4 items, index 0 goes to 3.
+            if (Hairs_Int[CurrenINT] < 0)
             {
                 Hairs_Int[CurrenINT] = SwipeList.Count - 1;
 
@@ -212,11 +211,11 @@ public class BuyHairs : MonoBehaviour
 
             Hairs_Int[CurrenINT]++;
 
-            // Past the end wraps to 1, matching the start index in Start; with 4 items, 3 goes to
-            // 1.
+            // Past the end wraps to 0, matching the start index in Start; with 4 items, 3 goes to
+            // 0.
             if (Hairs_Int[CurrenINT] > SwipeList.Count - 1)
             {
-                Hairs_Int[CurrenINT] = 1;
+                Hairs_Int[CurrenINT] = 0;
 
             }
 
@@ -337,8 +336,8 @@ public class BuyHairs : MonoBehaviour
                 // hide loops once out of the list.
                 BuyList[Hairs_Int[CurrenINT]].SetActive(false);
                 BuyList.RemoveAt(Hairs_Int[CurrenINT]);
-                // The right-then-left pair wraps the index after RemoveAt and redraws; it needs at
-                // least one item left, as RemoveAt has already shrunk the list.
+                // The right-then-left pair wraps the index after RemoveAt and redraws; with no item
+                // left, both hide the price.
                 SwipeRight(BuyList);
                 SwipeLeft(BuyList);
                 gameObject.GetComponent<PlaySingleSound>().PlaySound();

@@ -218,7 +218,7 @@ public class BuyTattoos : MonoBehaviour
             }
             else
             {
-                BeepSoundGO.GetComponent<PlaySingleSound>();
+                BeepSoundGO.GetComponent<PlaySingleSound>().PlaySound();
             }
         }
         else if (ObscuredPrefs.GetInt("Money") >= BuyList[Tattoos_Int[CurrenINT]].GetComponent<ClothScript>().Price)
@@ -232,7 +232,7 @@ public class BuyTattoos : MonoBehaviour
         }
         else
         {
-            BeepSoundGO.GetComponent<PlaySingleSound>();
+            BeepSoundGO.GetComponent<PlaySingleSound>().PlaySound();
         }
     }
 

@@ -266,6 +266,7 @@ public class ClothesTattosCustom : MonoBehaviour
             {
                 // get CurveValues
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BootsCurve", AllBootsPrefab[i].GetComponent<SuperBall>().CurveInt);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BootsPower", AllBootsPrefab[i].GetComponent<SuperBall>().Speed);
                 // write it
                 CurveText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BootsCurve") + "%";
 
@@ -323,6 +324,9 @@ public class ClothesTattosCustom : MonoBehaviour
                 TattosCounter = AllAvaibleTattos.Count - 1;
             }
 
+            // Save
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosCustomization", TattosCounter);
+
             // apply tattoos
             if (AllAvaibleTattos.Count > 0)
             {
@@ -359,8 +363,8 @@ public class ClothesTattosCustom : MonoBehaviour
             // check wall
             if (TattosCounterFemale < 0)
             {
-                // it is the same as male
-                TattosCounterFemale = TattosCounter = AllAvaibleTattos.Count - 1;
+                // it will be on last one
+                TattosCounterFemale = AllAvaibleTattos.Count - 1;
             }
 
             // Start reads this key back into TattosCounterFemale, so it must stay an index into
@@ -525,6 +529,7 @@ public class ClothesTattosCustom : MonoBehaviour
                 {
                     // get CurveValues
                     CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BootsCurve", AllBootsPrefab[i].GetComponent<SuperBall>().CurveInt);
+                    CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BootsPower", AllBootsPrefab[i].GetComponent<SuperBall>().Speed);
                     // write it
                     CurveText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BootsCurve") + "%";
 
@@ -644,6 +649,7 @@ public class ClothesTattosCustom : MonoBehaviour
                 {
                     // get CurveValues
                     CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BootsCurve", AllBootsPrefab[i].GetComponent<SuperBall>().CurveInt);
+                    CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("BootsPower", AllBootsPrefab[i].GetComponent<SuperBall>().Speed);
                     // write it
                     CurveText.text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BootsCurve") + "%";
 
@@ -868,34 +874,65 @@ public class ClothesTattosCustom : MonoBehaviour
     // cloth customization
     public void ClothSwapRight()
     {
-        // 1 righter
-        ClothCounter = ClothCounter + 1;
-        // check wall
-        if (ClothCounter > AvaibleCloth.Count - 1)
+        // for males
+        if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("FemaleSelected") == 0)
         {
-            // it will be on first one
-            ClothCounter = 0;
-        }
-
-        // find real integer value
-        for (int i = 0; i < AllAvaibleCloth.Count; i++)
-        {
-            // check if the same with the selectet
-            if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounter])
+            // 1 righter
+            ClothCounter = ClothCounter + 1;
+            // check wall
+            if (ClothCounter > AvaibleCloth.Count - 1)
             {
-                // Same mapping as the left swap: the saved value is the number in the cloth name,
-                // not ClothCounter.
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Cloth", i);
+                // it will be on first one
+                ClothCounter = 0;
             }
+
+            // find real integer value
+            for (int i = 0; i < AllAvaibleCloth.Count; i++)
+            {
+                // check if the same with the selectet
+                if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounter])
+                {
+                    // Same mapping as the left swap: the saved value is the number in the cloth name,
+                    // not ClothCounter.
+                    CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Cloth", i);
+                }
+            }
+
+
+            // change texture
+            Texture NewCloths = Resources.Load("Cloth/" + AvaibleCloth[ClothCounter]) as Texture;
+
+
+            // apply texture
+            PlayerMesh.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", NewCloths);
         }
+        else
+        {
+            // 1 righter
+            ClothCounterFemale = ClothCounterFemale + 1;
+            // check wall
+            if (ClothCounterFemale > AvaibleCloth.Count - 1)
+            {
+                // it will be on first one
+                ClothCounterFemale = 0;
+            }
 
+            // find real integer value
+            for (int i = 0; i < AllAvaibleCloth.Count; i++)
+            {
+                // check if the same with the selectet
+                if (AllAvaibleCloth[i] == AvaibleCloth[ClothCounterFemale])
+                {
+                    CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("ClothFemale", i);
+                }
+            }
 
-        // change texture
-        Texture NewCloths = Resources.Load("Cloth/" + AvaibleCloth[ClothCounter]) as Texture;
+            // change texture
+            Texture NewCloths = Resources.Load("Cloth/" + AvaibleCloth[ClothCounterFemale]) as Texture;
 
-
-        // apply texture
-        PlayerMesh.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", NewCloths);
+            // apply texture
+            PlayerMeshFemale.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", NewCloths);
+        }
     }
 
 }
