@@ -142,18 +142,14 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float best = float.MaxValue;
-            foreach (GameObject o in Host.objects.ToArray())
+            foreach (KeyValuePair<BoxCollider, float> hit in Crossed(start, end))
             {
-                if (!o.activeInHierarchy) continue;
-                BoxCollider box = o.GetComponent<BoxCollider>();
-                if (box == null || !box.enabled) continue;
-                float t;
-                if (Enter(box.bounds, start, end, out t) && t < best)
+                if (hit.Value < best)
                 {
-                    best = t;
-                    hitInfo.point = start + (end - start) * t;
-                    hitInfo.distance = (end - start).magnitude * t;
-                    hitInfo.collider = box;
+                    best = hit.Value;
+                    hitInfo.point = start + (end - start) * hit.Value;
+                    hitInfo.distance = (end - start).magnitude * hit.Value;
+                    hitInfo.collider = hit.Key;
                 }
             }
             return best <= 1f;
@@ -163,13 +159,21 @@ namespace UnityEngine
         internal static List<Collider> Touched(Vector3 start, Vector3 end, GameObject self)
         {
             List<Collider> list = new List<Collider>();
-            float t;
+            foreach (KeyValuePair<BoxCollider, float> hit in Crossed(start, end))
+                if (hit.Key.gameObject != self) list.Add(hit.Key);
+            return list;
+        }
+
+        /// <summary>The enabled box colliders of active objects that the segment enters, each with where it enters (0 to 1).</summary>
+        static IEnumerable<KeyValuePair<BoxCollider, float>> Crossed(Vector3 start, Vector3 end)
+        {
             foreach (GameObject o in Host.objects.ToArray())
             {
+                if (!o.activeInHierarchy) continue;
                 BoxCollider box = o.GetComponent<BoxCollider>();
-                if (o != self && o.activeInHierarchy && box != null && box.enabled && Enter(box.bounds, start, end, out t)) list.Add(box);
+                float t;
+                if (box != null && box.enabled && Enter(box.bounds, start, end, out t)) yield return new KeyValuePair<BoxCollider, float>(box, t);
             }
-            return list;
         }
 
         static bool Enter(Bounds b, Vector3 p, Vector3 q, out float enter)
