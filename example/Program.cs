@@ -35,16 +35,16 @@ public static class Program
         Console.WriteLine("  shots this round: " + kick.Score.Shoots_Started + ", shots in all: " + kick.Score.TotalShootsStarted);
         float slowest = 1f;
         int frames = 0;
-        string hit = "no target hit";
+        string hit = null;
         while (kick.Swipe.ShootStartedBool && frames++ < 2000)
         {
             Host.Frame();
             slowest = Mathf.Min(slowest, Time.timeScale);
-            if (hit == "no target hit" && !kick.Score.GoalTargetsGO[0].activeSelf)
+            if (hit == null && !kick.Score.GoalTargetsGO[0].activeSelf)
                 hit = "the ball hit GoalTarget0 at " + kick.Ball.transform.position + ": it is hidden, score " + kick.Score.ScoreText.text
                     + ", hits of the ball " + kick.Ball.GetComponent<HitScript>().HitCounterInt;
         }
-        Console.WriteLine("  " + hit);
+        Console.WriteLine("  " + (hit ?? "no target hit"));
         Console.WriteLine("  slow motion near the target: time scale " + slowest);
         Console.WriteLine("  next ball set up after " + kick.Shoot.Ball_Max_Timer + " s: " + !kick.Swipe.ShootStartedBool
             + " (aim marker shown: " + kick.FinalTarget.activeSelf + ", time scale " + Time.timeScale + ")");
