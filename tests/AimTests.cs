@@ -9,12 +9,14 @@ public class AimTests : SceneTest
         GameObject marker = Host.Prefab("Marker");
         GameObject go = new GameObject("Trajectory");
         go.SetActive(false);
+        go.transform.position = new Vector3(1, 2, 3);
         Trajectory t = go.AddComponent<Trajectory>();
         go.AddComponent<Rigidbody>().isKinematic = true;
         t.speed = 10;
+        t.ShootAngle = 30 * Mathf.Deg2Rad;
         t.projectile = marker;
         t.EndPosGO = Scenes.Make("End").transform;
-        t.EndPosGO.position = new Vector3(0, 0, 30);
+        t.EndPosGO.position = new Vector3(1, 2, 33);
         go.SetActive(true);
         Host.Frame();
         Assert.Equal(new Vector3(0, 0, 30), t.OptimalDirection);
@@ -22,15 +24,16 @@ public class AimTests : SceneTest
         Vector3 second = Vector3.zero;
         foreach (GameObject o in FindAll("Marker(Clone)")) { if (count == 2) second = o.transform.position; count++; }
         Assert.Equal(20, count);
-        Assert.Equal(20f, second.x, 3);
-        Assert.Equal(-19.62f, second.y, 3);
+        Assert.Equal(1f, second.x, 3);
+        Assert.Equal(2 + 10 - 19.62f, second.y, 3);
+        Assert.Equal(3 + 20 * Mathf.Cos(t.ShootAngle), second.z, 3);
 
-        t.ShootAngle = -30;
         Input.PressKey("1");
         Host.Frame();
         Vector3 v = go.GetComponent<Rigidbody>().velocity;
-        Assert.Equal(10f, v.magnitude, 3);
+        Assert.Equal(0f, v.x, 3);
         Assert.Equal(5f, v.y, 3);
+        Assert.Equal(10 * Mathf.Cos(t.ShootAngle), v.z, 3);
     }
 
     static System.Collections.Generic.IEnumerable<GameObject> FindAll(string name)

@@ -43,6 +43,12 @@ public class BallTests : SceneTest
         Assert.Equal(200, ObscuredPrefs.GetInt("Gold"));
         Assert.Equal("200", menu.Gold.GetComponent<Text>().text);
         Assert.Equal(1, ObscuredPrefs.GetInt("Ball01"));
+        SelectionBall restarted = Fill.Script<SelectionBall>("BallSelectRestarted");
+        restarted.TotalStatsGO = null;
+        restarted.gameObject.SetActive(true);
+        Host.Frame();
+        Assert.Equal("Lob: 10%", restarted.Accuracy_Text.text);
+        Assert.Equal("Ball01", ObscuredPrefs.GetString("BallTextureName"));
 
         select.SwipeRight();
         Assert.Equal("Ball02", ObscuredPrefs.GetString("BallTextureName"));

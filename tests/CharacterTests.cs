@@ -48,24 +48,28 @@ public class CharacterTests : SceneTest
         stats.PlayerSelectionScript = select;
         stats.SelectionBallScript = Scenes.Make("Balls", null, false).AddComponent<SelectionBall>();
         stats.SelectionBallScript.AllAvaibleBalls.Add(ball);
+        select.MainMenuBool = true;
+        ObscuredPrefs.SetInt("YourPlayer", 1);
         select.gameObject.SetActive(true);
         Host.Frame();
 
-        Assert.True(select.AllAvaibleChars[0].activeSelf);
-        Assert.Equal("POWER: 15%", stats.PowerText.text);
-        Assert.Equal("LOB: 5%", stats.LobText.text);
-        Assert.Equal("CURVE: 12%", stats.AccuracyText.text);
+        Assert.True(select.AllAvaibleChars[1].activeSelf && !select.AllAvaibleChars[0].activeSelf);
+        Assert.Equal("POWER: 35%", stats.PowerText.text);
+        Assert.Equal("CURVE: 20%", stats.AccuracyText.text);
         Assert.Equal(4, ObscuredPrefs.GetInt("ClothBoost"));
         Assert.Equal(new[] { select.HairsList[1], select.HairsList[4], select.HairsList[11] }, select.BoyHairList);
         Assert.True(select.HairsList[28].activeSelf);
         Assert.Equal(0.05098039f, select.HairsList[28].GetComponent<Renderer>().materials[0].color.r, 5);
         Assert.False(select.GlassesGO.activeSelf);
 
+        select.SwipeLeft();
+        Assert.True(select.AllAvaibleChars[0].activeSelf && !select.AllAvaibleChars[1].activeSelf);
+        Assert.Equal(0, ObscuredPrefs.GetInt("YourPlayer"));
+        Assert.Equal("POWER: 15%", stats.PowerText.text);
+        Assert.Equal("LOB: 5%", stats.LobText.text);
+        Assert.Equal("CURVE: 12%", stats.AccuracyText.text);
         select.SwipeRight();
-        Assert.True(select.AllAvaibleChars[1].activeSelf && !select.AllAvaibleChars[0].activeSelf);
         Assert.Equal(1, ObscuredPrefs.GetInt("YourPlayer"));
-        Assert.Equal("POWER: 35%", stats.PowerText.text);
-        Assert.Equal("CURVE: 20%", stats.AccuracyText.text);
         Assert.Equal(20, ObscuredPrefs.GetInt("TotalACCURACY"));
         select.SwipeLeft();
         Assert.Equal(15, ObscuredPrefs.GetInt("TotalPOWER"));

@@ -138,6 +138,7 @@ public class FreeKickTests : SceneTest
         Scenes.FreeKick s = Scenes.BuildFreeKick();
         Host.Frame();
         Scenes.Swipe(new Vector2(540, 100), new Vector2(560, 300));
+        Scenes.Swipe(new Vector2(540, 1500), new Vector2(560, 1600));
         Host.RunSeconds(1f);
         Assert.True(s.Ball.GetComponent<Rigidbody>().isKinematic);
         Assert.Equal(0, s.Score.TotalShootsStarted);

@@ -152,23 +152,22 @@ public class MultiplayerTests : SceneTest
         Input.SetTouches(new Touch { phase = TouchPhase.Ended, position = new Vector2(300, 910) });
         Host.Frame();
         Assert.Equal(25, modes.EntyFeeInt);
-        Assert.Equal("Swipe2_3", m.Swipe.UIAnim.currentState);
+        Assert.Equal("Swipe1_2", m.Swipe.UIAnim.currentState);
 
         m.Swipe.StartMultiPlayer(250);
         Assert.True(m.Swipe.NotEnoughGoldGO.activeSelf);
         Assert.False(m.Searching.activeSelf);
         m.Swipe.StartMultiPlayer(50);
         Assert.True(m.Swipe.RelogGO.activeSelf);
-        Assert.Equal(50, ObscuredPrefs.GetInt("EntyFee"));
-        Assert.True(m.Swipe.SunGO.activeSelf && !m.Swipe.SnowGO.activeSelf);
-        Assert.Equal(3, m.Game.Score.GoalKeeperLevel);
+        Assert.Equal(25, ObscuredPrefs.GetInt("EntyFee"));
+        Assert.Equal(0, ObscuredPrefs.GetInt("TotalDifficulty"));
 
         m.Swipe.Start_VS_Friend();
         Assert.Equal(10, ObscuredPrefs.GetInt("EntyFee"));
         Assert.True(m.Swipe.SnowGO.activeSelf && !m.Swipe.SunGO.activeSelf);
         Assert.True(m.Searching.activeSelf);
         Assert.False(m.Swipe.gameObject.activeSelf);
-        Assert.Equal(4 + 2 + 1 + 1, ObscuredPrefs.GetInt("TotalDifficulty"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("TotalDifficulty"));
     }
 
     [Fact]
@@ -258,6 +257,16 @@ public class MultiplayerTests : SceneTest
     }
 
     [Fact]
+    public void AnOpponentOnTheSecondRigWearsItsHairColourOnTheHairShown()
+    {
+        Match m = BuildMatch();
+        m.Opponent.CreateOpponent2(0, 0, 0, 3, 14, 0, 1, 0, "", 7, "Rival", "DE");
+        GameObject shown = m.Opponent.HairsList[m.Opponent.HairCounter];
+        Assert.True(m.Opponent.AllAvaibleChars[1].activeSelf && m.Opponent.HairCounter >= 28);
+        Assert.Equal(69f / 255, shown.GetComponent<Renderer>().materials[0].color.r, 5);
+    }
+
+    [Fact]
     public void AnOpponentThatSendsNoStateIsLostAfterFifteenSeconds()
     {
         PlayGamesPlatform.Activate();
@@ -344,6 +353,6 @@ public class MultiplayerTests : SceneTest
         byte[] bytes = output.ToArray();
         Assert.Equal(new byte[] { 7, 0x2C, 0x01, 0, 0 }, bytes[0..5]);
         Assert.Equal(305, System.Array.IndexOf(bytes, (byte)8, 300));
-        Assert.Equal(new byte[] { 8, 11, 0, 0, 0, 2, 0, 0, 0, (byte)'h', 0xC3, 0xA9, 0xFE, 0xFF, 0xFF, 0xFF }, bytes[305..]);
+        Assert.Equal(new byte[] { 8, 11, 0, 0, 0, 3, 0, 0, 0, (byte)'h', 0xC3, 0xA9, 0xFE, 0xFF, 0xFF, 0xFF }, bytes[305..]);
     }
 }

@@ -149,6 +149,11 @@ public class ShopTests : SceneTest
         BuyHairs shop = HairShop();
         for (int i = 1; i < 19; i++) ObscuredPrefs.SetInt("Hair" + i, 1);
         ObscuredPrefs.SetInt("Hair30", 1);
+        HairScript both = Scenes.Make("HairBoth").AddComponent<HairScript>();
+        both.BothGendersBool = true;
+        both.HairPositionInt = 31;
+        shop.AvaibleHairs_BOY.Add(both.gameObject);
+        ObscuredPrefs.SetInt("Hair31", 1);
         Open(shop);
         Assert.Equal(2, shop.AllAvaibleHairs.Count);
         Assert.Equal("50", shop.Gold_Price_Text[0].text);

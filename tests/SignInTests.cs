@@ -57,8 +57,10 @@ public class SignInTests : SceneTest
         Assert.Empty(PlayGamesPlatform.Instance.scores);
 
         PlayGamesPlatform.signInAllowed = true;
+        PlayGamesPlatform.avatarLoaded = false;
         menu.Gui.Login2();
         Assert.True(menu.Gui.LoggedIN && menu.Loader.Connected_Bool);
+        Assert.Null(menu.Gui.G_Play_Image.sprite);
     }
 
     [Fact]

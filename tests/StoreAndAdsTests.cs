@@ -139,9 +139,11 @@ public class StoreAndAdsTests : SceneTest
     public void ASkippedVideoEndsTheRoundAndGrantsNothing()
     {
         AdScene s = BuildAdScene();
+        s.Ads.IngameComOn = true;
         Host.RunFrames(2);
         Advertisement.nextResult = ShowResult.Skipped;
         s.Ads.ShowUnityVideoIngame();
+        Assert.False(Advertisement.testMode);
         s.Ads.UnlockGym();
         s.Ads.ShowRewardVideoADS();
         Assert.Equal(0, ObscuredPrefs.GetInt("Gold"));

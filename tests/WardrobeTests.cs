@@ -83,6 +83,29 @@ public class WardrobeTests : SceneTest
     }
 
     [Fact]
+    public void WithNoTattooUnlockedTheTattooSwapsWearTheBlankOne()
+    {
+        ObscuredPrefs.SetInt("Tattoo 0", 0);
+        ObscuredPrefs.SetInt("Tattoo 8", 0);
+        Resources.Register("Tattoos/Tattoo0", new Texture2D(4, 4));
+        ClothesTattosCustom wardrobe = Fill.Script<ClothesTattosCustom>("Wardrobe");
+        wardrobe.PlayerMesh = Fill.Mesh("Male");
+        wardrobe.PlayerMeshFemale = Fill.Mesh("Female");
+        wardrobe.gameObject.SetActive(true);
+        Host.Frame();
+        wardrobe.TattosSwapLeft();
+        Assert.Equal(0, ObscuredPrefs.GetInt("TattoosCustomization"));
+        wardrobe.TattosSwapRight();
+        Assert.Same(Resources.Load("Tattoos/Tattoo0"), wardrobe.PlayerMesh.GetComponent<Renderer>().materials[2].GetTexture("_Overlay2"));
+        ObscuredPrefs.SetInt("FemaleSelected", 1);
+        wardrobe.TattosSwapLeft();
+        Assert.Equal(0, ObscuredPrefs.GetInt("TattoosCustomizationFemale"));
+        wardrobe.TattosSwapRight();
+        Assert.Same(Resources.Load("Tattoos/Tattoo0"), wardrobe.PlayerMeshFemale.GetComponent<Renderer>().materials[0].GetTexture("_Overlay2"));
+        Assert.Equal(0, ObscuredPrefs.GetInt("TattoosFemale"));
+    }
+
+    [Fact]
     public void GlassesAreWornFromTheOwnedOnesAndExperienceUnlocksItems()
     {
         for (int i = 0; i < 8; i++)

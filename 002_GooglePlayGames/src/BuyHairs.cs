@@ -38,12 +38,11 @@ public class BuyHairs : MonoBehaviour
 
 
 
-        // BOY entries are taken from index 1 and GIRL from 0. A boy hair's owned-check is keyed
-        // "Hair" plus the loop index, a girl hair's "Hair" plus its HairPositionInt, as purchases
-        // write them.
+        // BOY entries are taken from index 1 and GIRL from 0. Each owned-check is keyed "Hair"
+        // plus the hair's HairPositionInt, as purchases write them.
         for (int i = 1; i < AvaibleHairs_BOY.Count; i++)
         {
-            if (ObscuredPrefs.GetInt("Hair" + i) == 0)
+            if (ObscuredPrefs.GetInt("Hair" + AvaibleHairs_BOY[i].GetComponent<HairScript>().HairPositionInt) == 0)
             {
                 AllAvaibleHairs.Add(AvaibleHairs_BOY[i]);
             }

@@ -320,8 +320,8 @@ public class ClothesTattosCustom : MonoBehaviour
             // check wall
             if (TattosCounter < 0)
             {
-                // it will be on last one
-                TattosCounter = AllAvaibleTattos.Count - 1;
+                // it will be on last one, or stay on 0 while no tattoo is unlocked
+                TattosCounter = Mathf.Max(AllAvaibleTattos.Count - 1, 0);
             }
 
             // Save
@@ -345,9 +345,10 @@ public class ClothesTattosCustom : MonoBehaviour
 
 
             // Save
-            string s = AllAvaibleTattos[TattosCounter].name;
+            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : "Tattoo 0";
             // The saved number comes from the prefab name with "Tattoo " (including the space)
-            // removed, e.g. "Tattoo 12" becomes "12".
+            // removed, e.g. "Tattoo 12" becomes "12". With no tattoo unlocked it is 0, as a first
+            // launch saves.
             s = s.Replace("Tattoo ", "");
             int TattosValue;
             // If the rest is not a whole number, TryParse leaves TattosValue at 0, and 0 is saved.
@@ -363,8 +364,8 @@ public class ClothesTattosCustom : MonoBehaviour
             // check wall
             if (TattosCounterFemale < 0)
             {
-                // it will be on last one
-                TattosCounterFemale = AllAvaibleTattos.Count - 1;
+                // it will be on last one, or stay on 0 while no tattoo is unlocked
+                TattosCounterFemale = Mathf.Max(AllAvaibleTattos.Count - 1, 0);
             }
 
             // Start reads this key back into TattosCounterFemale, so it must stay an index into
@@ -372,7 +373,7 @@ public class ClothesTattosCustom : MonoBehaviour
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosCustomizationFemale", TattosCounterFemale);
 
             // Save
-            string s = AllAvaibleTattos[TattosCounterFemale].name;
+            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : "Tattoo 0";
             // Same name-to-number rule as the male branch: "Tattoo 4" saves 4 under
             // "TattoosFemale".
             s = s.Replace("Tattoo ", "");
@@ -420,7 +421,7 @@ public class ClothesTattosCustom : MonoBehaviour
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosCustomization", TattosCounter);
 
             // Save value for real use
-            string s = AllAvaibleTattos[TattosCounter].name;
+            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : "Tattoo 0";
                 // "Tattoos" holds the number from the name, while "TattoosCustomization" above
                 // holds the list position. For example, with only "Tattoo 3" and "Tattoo 9"
                 // unlocked, position 1 saves 9.
@@ -464,7 +465,7 @@ public class ClothesTattosCustom : MonoBehaviour
 
 
             // Save value for real use
-            string s = AllAvaibleTattos[TattosCounterFemale].name;
+            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : "Tattoo 0";
             // Same split as the male branch: "TattoosCustomizationFemale" is the position and
             // "TattoosFemale" is the number parsed from the name.
             s = s.Replace("Tattoo ", "");

@@ -311,10 +311,14 @@ public class MainGui : MonoBehaviour
             if (success)
             {
                 Texture2D image = Social.localUser.image;
-                // The sprite covers the whole texture with a centred pivot.
-                G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, (float)image.width, (float)image.height), new Vector2(0.5f, 0.5f));
-                G_Play_Image.gameObject.SetActive(true);
-                G_Play_Image.color = Color.white;
+                // The sprite covers the whole texture with a centred pivot. The picture may not
+                // have loaded yet; then the image is left as it is.
+                if (image != null)
+                {
+                    G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, (float)image.width, (float)image.height), new Vector2(0.5f, 0.5f));
+                    G_Play_Image.gameObject.SetActive(true);
+                    G_Play_Image.color = Color.white;
+                }
                 LoggedIN = true;
                 once = true;
                 // Keeps LoadLevel's Connected_Bool in step with LoggedIN. Every sign-in path here
@@ -509,9 +513,12 @@ public class MainGui : MonoBehaviour
                 if (success)
                 {
                     Texture2D image = Social.localUser.image;
-                    G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, (float)image.width, (float)image.height), new Vector2(0.5f, 0.5f));
-                    G_Play_Image.gameObject.SetActive(true);
-                    G_Play_Image.color = Color.white;
+                    if (image != null)
+                    {
+                        G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, (float)image.width, (float)image.height), new Vector2(0.5f, 0.5f));
+                        G_Play_Image.gameObject.SetActive(true);
+                        G_Play_Image.color = Color.white;
+                    }
                     Authenticate();
                     LoggedIN = true;
                     LoadLeveGO.GetComponent<LoadLevel>().Connected_Bool = true;

@@ -94,7 +94,7 @@ public class MouseSwipe : MonoBehaviour
 			if (Input.GetMouseButtonDown(0))
 			{
 				PressedBool = true;
-				firstPressPos = new Vector2(Input.mousePosition.x, 0f);
+				firstPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			}
 			if (PressedBool)
 			{

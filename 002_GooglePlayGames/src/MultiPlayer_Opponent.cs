@@ -176,9 +176,9 @@ public class MultiPlayer_Opponent : MonoBehaviour
                 HairsList[HairCounter].SetActive(true);
                 ColorSwitchInt = HairColorInt;
                 ColorSwitchFunc();
-                // The colour goes to HairStyleInt's hair, which is not always the hair just shown.
-                if (HairStyleInt >= 0 && HairStyleInt < HairsList.Length)
-                    HairsList[HairStyleInt].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
+                // The colour goes to the hair just shown.
+                if (HairCounter >= 0 && HairCounter < HairsList.Length)
+                    HairsList[HairCounter].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
             }
             // Out-of-range ball indices fall back to "Ball0".
             if (BallInt < 0 || BallInt >= AllAvaibleBalls.Count)

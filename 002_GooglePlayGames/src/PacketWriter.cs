@@ -100,7 +100,7 @@ public class PacketWriter
 	
 	public void Write(string value)
 	{
-        writer.Write((uint)value.Length);
+        writer.Write((uint)System.Text.Encoding.UTF8.GetByteCount(value));
         writer.Write(System.Text.Encoding.UTF8.GetBytes(value));
 	}
 }

@@ -78,21 +78,17 @@ public class PlayerSelection : MonoBehaviour
 
 	void Start ()
 	{
-		// In the main menu NewPlayer_Int keeps its Inspector value. Elsewhere it follows the saved
-		// choice.
-		if(MainMenuBool==false)
-		{
-			NewPlayer_Int=ObscuredPrefs.GetInt("YourPlayer");
-
-		}
+		// NewPlayer_Int follows the saved choice, the character shown below, in the main menu too,
+		// so the stats window totals that character.
+		NewPlayer_Int=ObscuredPrefs.GetInt("YourPlayer");
 
 		// Both characters are built every time, whatever the selection. CreateMale also resets
 		// "PlayerAccuarcy" and "PlayerPower" to 0 and rewrites "ClothBoost".
 		CreateFemale();
 		CreateMale();
 
-		// This reads the saved index, not NewPlayer_Int, so AllAvaibleChars must have an entry at
-		// that index. The swipe methods only ever save 0 or 1.
+		// AllAvaibleChars must have an entry at the saved index. The swipe methods only ever save 0
+		// or 1.
 		AllAvaibleChars[ObscuredPrefs.GetInt("YourPlayer")].SetActive(true);
 
 		if(TotalStatsGO)

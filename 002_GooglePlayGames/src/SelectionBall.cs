@@ -141,9 +141,10 @@ public class SelectionBall : MonoBehaviour
             AllAvaibleBalls.Add(MoneyBalls[i]);
         }
 
+        // The saved ball is its place in the load order, as the swipes and BuyBallScript save it,
+        // since the regrouped order changes after a purchase; it is found again in this list.
+        YourBallInt = AllAvaibleBalls.IndexOf(BallsObj[YourBallInt] as GameObject);
         ChangeBallMaterial.SetTexture("_MainTex", Resources.Load("Balls/Ball" + "0") as Texture);
-        // YourBallInt is the saved index from the last session. The list order can change after a
-        // purchase, so it may now point at a different ball or past the end of a smaller list.
         Accuracy_Text.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
         Power_Text.text = "Power: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Speed + "%";
         Accuracy_Text_Locked.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
@@ -191,8 +192,9 @@ public class SelectionBall : MonoBehaviour
 
         AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().CreateBall();
 
-        // The shown index is saved as the current ball whether or not the ball is owned.
-        ObscuredPrefs.SetInt("YourCurrentBall", YourBallInt);
+        // The shown ball's place in the load order is saved as the current ball whether or not
+        // the ball is owned.
+        ObscuredPrefs.SetInt("YourCurrentBall", System.Array.IndexOf(Resources.LoadAll("BallsPrefab"), AllAvaibleBalls[YourBallInt]));
         Accuracy_Text.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
         Power_Text.text = "Power: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Speed + "%";
         HaveBoolTrue = false;
@@ -336,7 +338,7 @@ public class SelectionBall : MonoBehaviour
 
         AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().CreateBall();
 
-        ObscuredPrefs.SetInt("YourCurrentBall", YourBallInt);
+        ObscuredPrefs.SetInt("YourCurrentBall", System.Array.IndexOf(Resources.LoadAll("BallsPrefab"), AllAvaibleBalls[YourBallInt]));
         Accuracy_Text.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
         Power_Text.text = "Power: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Speed + "%";
         Accuracy_Text_Locked.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";

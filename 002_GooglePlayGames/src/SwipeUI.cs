@@ -80,7 +80,6 @@ public class SwipeUI : MonoBehaviour {
 			NotEnoughGoldGO.SetActive(true);
 			GetComponent<PlaySingleSound>().PlaySound();
 		}
-        ChangeScene(NeededGold);
 	}
 
 	/// <summary>
@@ -97,7 +96,6 @@ public class SwipeUI : MonoBehaviour {
 		gameObject.GetComponent<ShowGameObject>().Show();
 		gameObject.SetActive(false);
 		SwipeBorderGO.SetActive(false);
-		ChangeScene(GoldINt);
 	}
 
 	/// <summary>
@@ -322,11 +320,11 @@ public class SwipeUI : MonoBehaviour {
 						SwipeCounter =3;
 					}
 					if(SwipeCounter==1){
-						UIAnim.Play("Swipe2_3");
+						UIAnim.Play("Swipe1_2");
 						MultiPlayerGO.GetComponent<MultiPlayer_Modes>().Game_Mode_Right();
 					}
 					if(SwipeCounter==2){
-						UIAnim.Play("Swipe1_2");
+						UIAnim.Play("Swipe2_3");
 						MultiPlayerGO.GetComponent<MultiPlayer_Modes>().Game_Mode_Right();
 					}
 					if(SwipeCounter==3){

@@ -39,22 +39,22 @@ using System.Collections.Generic;
 			{
 
 		
-				// Marker i sits at time i seconds: x = speed·i·cos, y = speed·i·sin − 4.905·i².
-				// With speed 10 and angle 0, marker 2 lands at (20, −19.62).
+				// Marker i sits at time i seconds, forward along z = speed·i·cos and up y = speed·i·sin
+				// − 4.905·i², as ShootBall launches. With speed 10 and angle 0, marker 2 lands at
+				// (0, −19.62, 20) from this object.
 				xt = speed*(i)*Mathf.Cos(ShootAngle);
 				yt = speed*(i)*Mathf.Sin(ShootAngle)-Gravity/2*(i)*(i);	
 
 				
-				PosList.Add(new Vector3(xt,yt,0));	
+				PosList.Add(new Vector3(0,yt,xt));	
 				
 			}
 			for(int i=0;i<20;i++)
 			{
 			
 				GameObject projectiles= Instantiate(projectile,transform.position,transform.rotation) as GameObject;
-				// Positions are set in world space from the origin, not offset by this object's
-				// position.
-				projectiles.transform.position=PosList[i];
+				// Positions are offset by this object's position, where the ball starts.
+				projectiles.transform.position=transform.position+PosList[i];
 
 			}
 
@@ -64,7 +64,8 @@ using System.Collections.Generic;
 
 		
 		Debug.Log("Shoot");
-		gameObject.transform.eulerAngles = new Vector3(ShootAngle,0,0);
+		// ShootAngle is in radians, raising the shot as in the preview; a positive x angle pitches down.
+		gameObject.transform.eulerAngles = new Vector3(-ShootAngle*Mathf.Rad2Deg,0,0);
 		gameObject.GetComponent<Rigidbody>().velocity = transform.TransformDirection(Vector3.forward * speed);
 
 	}

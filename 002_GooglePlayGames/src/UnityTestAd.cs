@@ -154,14 +154,14 @@ public class UnityTestAd : MonoBehaviour
         // Any nonzero NoCommercial value suppresses this ad.
         if (NoCommercial == 0)
         {
-            Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", true);
+            Advertisement.Initialize(androidGameId, testMode);
             InGameVideoAds();
         }
     }
 
     bool InGameVideoAds()
     {
-        Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", true);
+        Advertisement.Initialize(androidGameId, testMode);
         if (Advertisement.IsReady(string.Empty))
         {
             // The result callback fires after the ad closes, which is after this method has

@@ -21,7 +21,10 @@ namespace UnityEngine.Advertisements
         /// <summary>How many videos were shown.</summary>
         public static int shownCount;
 
-        public static void Initialize(string gameId, bool testMode) { isInitialized = true; }
+        /// <summary>The test mode of the first Initialize; later calls change nothing.</summary>
+        public static bool testMode;
+
+        public static void Initialize(string gameId, bool mode) { if (!isInitialized) testMode = mode; isInitialized = true; }
         public static bool IsReady() { return isInitialized; }
         public static bool IsReady(string placementId) { return isInitialized; }
         public static void Show() { Show(null, null); }
@@ -30,6 +33,6 @@ namespace UnityEngine.Advertisements
             shownCount++;
             if (options != null && options.resultCallback != null) options.resultCallback(nextResult);
         }
-        public static void Reset() { isInitialized = false; isSupported = true; nextResult = ShowResult.Finished; shownCount = 0; }
+        public static void Reset() { isInitialized = testMode = false; isSupported = true; nextResult = ShowResult.Finished; shownCount = 0; }
     }
 }

@@ -17,7 +17,7 @@ namespace GooglePlayGames
         internal bool signedIn;
         public string userName { get { return signedIn ? PlayGamesPlatform.playerName : ""; } }
         public string id { get { return signedIn ? "local-player" : ""; } }
-        public Texture2D image { get { return signedIn ? new Texture2D(96, 96) : null; } }
+        public Texture2D image { get { return signedIn && PlayGamesPlatform.avatarLoaded ? new Texture2D(96, 96) : null; } }
         public bool authenticated { get { return signedIn; } }
         public void Authenticate(Action<bool> callback)
         {
@@ -29,8 +29,9 @@ namespace GooglePlayGames
     public class PlayGamesPlatform : ISocialPlatform
     {
         public static bool DebugLogEnabled;
-        /// <summary>Set by the host: whether a sign-in succeeds, and the name of the local player.</summary>
-        public static bool signInAllowed = true;
+        /// <summary>Set by the host: whether a sign-in succeeds, whether the player's picture has
+        /// loaded by then, and the name of the local player.</summary>
+        public static bool signInAllowed = true, avatarLoaded = true;
         public static string playerName = "Player";
         static PlayGamesPlatform instance;
         public static PlayGamesPlatform Instance { get { return instance ?? (instance = new PlayGamesPlatform()); } }
@@ -44,7 +45,7 @@ namespace GooglePlayGames
 
         public static PlayGamesPlatform Activate() { Social.Active = Instance; return Instance; }
         /// <summary>Forgets the platform, for a fresh start.</summary>
-        public static void Reset() { instance = null; signInAllowed = true; playerName = "Player"; Social.Active = null; }
+        public static void Reset() { instance = null; signInAllowed = avatarLoaded = true; playerName = "Player"; Social.Active = null; }
 
         public ILocalUser localUser { get { return user; } }
         public bool IsAuthenticated() { return user.signedIn; }
