@@ -115,7 +115,7 @@ public class GameSetupTests : SceneTest
         Assert.False(day.NightGOs[0]);
         Assert.False(day.End_Start_GO_DAY[0].activeSelf);
         day.MultiplayerWeather(2);
-        Assert.True(day.SunGO.activeSelf && !day.SnowGO.activeSelf && !day.RainGO.activeSelf);
+        Assert.True(day.RainGO.activeSelf && !day.SunGO.activeSelf && !day.SnowGO.activeSelf);
 
         ObscuredPrefs.SetInt("GameMode", 2);
         ObscuredPrefs.SetInt("TargetScoreStage", 55);

@@ -434,11 +434,11 @@ public class BuyBoots : MonoBehaviour
     {
         // BuyBootsFunc and the swipe refresh after it both read the line from CurrenINT.
         CurrenINT = ListInt;
-        if (ListInt == 0)
+        if (ListInt == 0 && AvaibleBoots_NORMAL.Count > 0)
         {
             BuyBootsFunc(AvaibleBoots_NORMAL);
         }
-        if (ListInt == 1)
+        if (ListInt == 1 && AvaibleBoots_SPECIAL.Count > 0)
         {
             BuyBootsFunc(AvaibleBoots_SPECIAL);
         }

@@ -248,15 +248,15 @@ public class BuyCloth : MonoBehaviour {
     public void BuyClothScript(int ListInt)
     {
         CurrenINT = ListInt;
-        if (ListInt == 0)
+        if (ListInt == 0 && AvaibleCloth_US.Count > 0)
         {
             BuyClothFunc(AvaibleCloth_US);
         }
-        if (ListInt == 1)
+        if (ListInt == 1 && AvaibleCloth_EURO.Count > 0)
         {
             BuyClothFunc(AvaibleCloth_EURO);
         }
-        if (ListInt == 2)
+        if (ListInt == 2 && AvaibleCloth_NATIONAL.Count > 0)
         {
             BuyClothFunc(AvaibleCloth_NATIONAL);
         }

@@ -193,7 +193,7 @@ public class BuyGlasses : MonoBehaviour
     {
         CurrenINT = ListInt;
 
-        if (ListInt == 0)
+        if (ListInt == 0 && AvaibleGlasses_US.Count > 0)
         {
 
             BuyGlassesFunc(AvaibleGlasses_US);

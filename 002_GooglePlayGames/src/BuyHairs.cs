@@ -287,7 +287,7 @@ public class BuyHairs : MonoBehaviour
     {
         CurrenINT = ListInt;
 
-        if (ListInt == 0)
+        if (ListInt == 0 && AllAvaibleHairs.Count > 0)
         {
 
             BuyHairsFunc(AllAvaibleHairs);

@@ -189,7 +189,7 @@ public class BuyTattoos : MonoBehaviour
     {
         CurrenINT = ListInt;
 
-        if (ListInt == 0)
+        if (ListInt == 0 && AvaibleTattoos_US.Count > 0)
         {
 
             BuyTattoosFunc(AvaibleTattoos_US);

@@ -190,7 +190,7 @@ public class CommercialOn : MonoBehaviour {
         if (NoCommercial == 0)
         {
             // Each call builds a new InterstitialAd and starts loading it, replacing whatever the
-            // static field held, even an ad that has already loaded.
+            // static field held, even an ad that has already loaded; the old one is destroyed.
             string BannerId;
 
             // android adUnitas
@@ -198,6 +198,7 @@ public class CommercialOn : MonoBehaviour {
 
 
             // init
+            if (FullScreenVideointerstitial != null) FullScreenVideointerstitial.Destroy();
             FullScreenVideointerstitial = new InterstitialAd(BannerId);
 
 
@@ -269,9 +270,9 @@ public class CommercialOn : MonoBehaviour {
         // dont show
         if (NoCommercial == 0)
         {
-            // Each call builds a new bottom SmartBanner and replaces the static reference.
-            // ShowBanner calls this only when no banner exists, but TestBanner calls it
-            // unconditionally.
+            // Each call builds a new bottom SmartBanner and replaces the static reference, destroying
+            // the old banner. ShowBanner calls this only when no banner exists, but TestBanner
+            // calls it unconditionally.
             string BannerId;
 
             // android adUnitas
@@ -279,6 +280,7 @@ public class CommercialOn : MonoBehaviour {
 
 
             // first initialize as empty
+            if (bannerViewTop != null) bannerViewTop.Destroy();
             bannerViewTop = new BannerView(BannerId, AdSize.SmartBanner, AdPosition.Bottom);
 
 

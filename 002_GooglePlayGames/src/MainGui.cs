@@ -425,6 +425,7 @@ public class MainGui : MonoBehaviour
 					WWW www = new WWW(Avatar_URL);
 					yield return www;
 					MyAvatar = www.texture;
+					www.Dispose();
 					G_Play_Image.sprite = Sprite.Create(MyAvatar, new Rect(0f, 0f, (float)MyAvatar.width, (float)MyAvatar.height), new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color = Color.white;
@@ -453,8 +454,6 @@ public class MainGui : MonoBehaviour
 	{
         if (LoggedIN)
         {
-            Social.ShowLeaderboardUI();
-
             // Every stored best is sent each time this screen opens. The results are ignored, so a
             // failed report is simply sent again on the next opening.
             int score = ObscuredPrefs.GetInt("HighscoreTimeAttack");

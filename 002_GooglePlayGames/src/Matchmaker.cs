@@ -611,7 +611,7 @@ public class Matchmaker : MonoBehaviour
 						TotalHits = MultiplayerController.Instance.TotalHits;
 						Multiplier = MultiplayerController.Instance.Multiplier;
 						MultiplierCounter = MultiplayerController.Instance.MultiplierCounter;
-						ExtraMultiplier = MultiplayerController.Instance.MultiplierCounter;
+						ExtraMultiplier = MultiplayerController.Instance.ExtraMultiplier;
 						Player2Name = MultiplayerController.Instance.Player2Name;
 						Player2Level = MultiplayerController.Instance.Player2Level;
 						ContryCode = MultiplayerController.Instance.ContryCode;

@@ -47,6 +47,8 @@ public class WeatherScript : MonoBehaviour {
                 }
 
                 int MySelectedPlayer = ObscuredPrefs.GetInt("YourPlayer");
+                // The outfit material is shared, so a night game's grey is undone here.
+                Cloth_Material[MySelectedPlayer].color = Color.white;
 
                 for (int i = 0; i < DayGOs.Length; i++)
                 {
@@ -140,7 +142,7 @@ public class WeatherScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Values 0, 1 and 2 all show the sun. Any other value leaves sun, snow and rain all hidden.
+    /// Value 0 shows the sun, 1 the snow and 2 the rain. Any other value leaves all three hidden.
     /// </summary>
     public void MultiplayerWeather(int WeatherInt)
     {
@@ -155,11 +157,11 @@ public class WeatherScript : MonoBehaviour {
         }
         if(WeatherInt == 1)
         {
-            SunGO.SetActive(true);
+            SnowGO.SetActive(true);
         }
         if(WeatherInt == 2)
         {
-            SunGO.SetActive(true);
+            RainGO.SetActive(true);
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no ad is fetched or drawn. Banners and
-// interstitials record whether they were loaded, shown or hidden. AdPosition is the
+// interstitials record whether they were loaded, shown or hidden; Destroy unloads them. AdPosition is the
 // game's own enum, so a banner takes its position as any enum value.
 using System;
 
@@ -33,6 +33,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Loaded = true; if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty); }
         public void Show() { Shown = true; }
         public void Hide() { Shown = false; }
+        public void Destroy() { Loaded = Shown = false; }
     }
 
     public class InterstitialAd
@@ -45,5 +46,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Loaded = true; if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty); }
         public bool IsLoaded() { return Loaded; }
         public void Show() { if (Loaded) ShownCount++; }
+        public void Destroy() { Loaded = false; }
     }
 }

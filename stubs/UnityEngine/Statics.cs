@@ -196,12 +196,13 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>There is no network here: any address finishes at once with a blank placeholder texture.</summary>
+    /// <summary>There is no network here: any address finishes at once with a blank placeholder texture; Dispose has nothing to release.</summary>
     public class WWW : YieldInstruction
     {
         public readonly string url;
         public WWW(string url) { this.url = url; }
         public Texture2D texture { get { return new Texture2D(8, 8); } }
+        public void Dispose() { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
