@@ -38,6 +38,8 @@ public class SelectionBall : MonoBehaviour
     public GameObject NotEnougGold;
     public GameObject NotEnougMoney;
     public GameObject TotalStatsGO;
+    // Every ball in load order, the order "YourCurrentBall" counts in.
+    Object[] BallsObj;
 
     void Start () {
 		Cloth_Material.color = Color.white;
@@ -46,7 +48,7 @@ public class SelectionBall : MonoBehaviour
         // has that name.
         ObscuredPrefs.SetInt("Ball" + "00", 1);
         YourBallInt = ObscuredPrefs.GetInt("YourCurrentBall");
-        Object[] BallsObj = Resources.LoadAll("BallsPrefab");
+        BallsObj = Resources.LoadAll("BallsPrefab");
         AllAvaibleBalls.Clear();
         for (int i = 0; i < BallsObj.Length; i++)
         {
@@ -194,7 +196,7 @@ public class SelectionBall : MonoBehaviour
 
         // The shown ball's place in the load order is saved as the current ball whether or not
         // the ball is owned.
-        ObscuredPrefs.SetInt("YourCurrentBall", System.Array.IndexOf(Resources.LoadAll("BallsPrefab"), AllAvaibleBalls[YourBallInt]));
+        ObscuredPrefs.SetInt("YourCurrentBall", System.Array.IndexOf(BallsObj, AllAvaibleBalls[YourBallInt]));
         Accuracy_Text.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
         Power_Text.text = "Power: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Speed + "%";
         HaveBoolTrue = false;
@@ -338,7 +340,7 @@ public class SelectionBall : MonoBehaviour
 
         AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().CreateBall();
 
-        ObscuredPrefs.SetInt("YourCurrentBall", System.Array.IndexOf(Resources.LoadAll("BallsPrefab"), AllAvaibleBalls[YourBallInt]));
+        ObscuredPrefs.SetInt("YourCurrentBall", System.Array.IndexOf(BallsObj, AllAvaibleBalls[YourBallInt]));
         Accuracy_Text.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
         Power_Text.text = "Power: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Speed + "%";
         Accuracy_Text_Locked.text = "Lob: " + AllAvaibleBalls[YourBallInt].GetComponent<SuperBall>().Prezission + "%";
