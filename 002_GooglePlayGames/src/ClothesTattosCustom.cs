@@ -27,7 +27,9 @@ public class ClothesTattosCustom : MonoBehaviour
     public Text CurveText, PowerText;
     /// <summary>
     /// Indexes AllAvaibleTattos, the unlocked list, not SortListAllAvaibleTattos. The swaps keep it
-    /// in 0..Count-1 by wrapping at either end, and it is persisted under "TattoosCustomization".
+    /// in 0..Count-1 by wrapping at either end, or at 0 while no tattoo is unlocked, and it is
+    /// persisted under "TattoosCustomization". TattosCounterFemale follows the same rules under
+    /// "TattoosCustomizationFemale", and neither swap touches the other figure's counter.
     /// </summary>
     private int TattosCounter;
     private int TattosCounterFemale;
