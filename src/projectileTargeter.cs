@@ -25,16 +25,16 @@ public class projectileTargeter : MonoBehaviour
         int sign;
         float denominator;
         float thetaInDegrees;
-        UnityEngine.Vector3 temp_vector;
+        Vector3 angles;
         bearing = new Quaternion();
         d = this.targetPosition - this.transform.position;
-        hDistance = Mathf.Sqrt(Mathf.Pow(d.x, (float) 2) + Mathf.Pow(d.z, (float) 2));
+        hDistance = Mathf.Sqrt(Mathf.Pow(d.x, 2f) + Mathf.Pow(d.z, 2f));
         // Negated because the formula treats height as drop below the launcher.
         yDistance = -d.y;
         // The discriminant is v^4 - g(g*x^2 + 2*y*v^2); when negative, Sqrt returns NaN and no
         // angle reaches the target.
-        gravityTerm = this.gravity * (this.gravity * Mathf.Pow(hDistance, (float) 2) + 2 * yDistance * Mathf.Pow(this.initialVelocity, (float) 2));
-        squareRoot = Mathf.Sqrt(Mathf.Pow(this.initialVelocity, (float) 4) - gravityTerm);
+        gravityTerm = this.gravity * (this.gravity * Mathf.Pow(hDistance, 2f) + 2 * yDistance * Mathf.Pow(this.initialVelocity, 2f));
+        squareRoot = Mathf.Sqrt(Mathf.Pow(this.initialVelocity, 4f) - gravityTerm);
         unreachable = float.IsNaN(squareRoot);
         if (!unreachable)
         {
@@ -44,19 +44,19 @@ public class projectileTargeter : MonoBehaviour
             {
                 sign = 1;
             }
-            denominator = (Mathf.Pow(this.initialVelocity, (float) 2) + sign * squareRoot) / (this.gravity * hDistance);
+            denominator = (Mathf.Pow(this.initialVelocity, 2f) + sign * squareRoot) / (this.gravity * hDistance);
             // Converts radians to degrees; gravity is negative, so the sign flips the angle to
             // Unity's downward-positive pitch.
-            thetaInDegrees = 57.29578f * Mathf.Atan(denominator);
+            thetaInDegrees = Mathf.Rad2Deg * Mathf.Atan(denominator);
             // Keeps the horizontal heading toward the target and overrides only the pitch.
             bearing = Quaternion.LookRotation(d);
-            temp_vector = bearing.eulerAngles;
-            temp_vector.x = thetaInDegrees;
-            bearing.eulerAngles = temp_vector;
+            angles = bearing.eulerAngles;
+            angles.x = thetaInDegrees;
+            bearing.eulerAngles = angles;
         }
         if (unreachable)
         {
-            Debug.Log((object) "The projectile velocity is too small to reach the target! Try increasing it");
+            Debug.Log("The projectile velocity is too small to reach the target! Try increasing it");
         }
         // An unreachable target returns an all-zero quaternion, not identity.
         return bearing;
@@ -67,7 +67,7 @@ public class projectileTargeter : MonoBehaviour
     public virtual void getBearing2()
     {
         Quaternion bearing;
-        UnityEngine.Vector3 temp_vector;
+        Vector3 angles;
         Rigidbody body;
         if (this.CalcOnce)
         {
@@ -79,10 +79,10 @@ public class projectileTargeter : MonoBehaviour
         {
             bearing = Quaternion.LookRotation(this.targetPosition - this.transform.position);
         }
-        temp_vector = bearing.eulerAngles;
-        temp_vector.y += this.AngleYSwipe;
-        temp_vector.x -= this.AngleSwipeHeight;
-        bearing.eulerAngles = temp_vector;
+        angles = bearing.eulerAngles;
+        angles.y += this.AngleYSwipe;
+        angles.x -= this.AngleSwipeHeight;
+        bearing.eulerAngles = angles;
         body = this.GetComponent<Rigidbody>();
         body.isKinematic = false;
         body.velocity = bearing * Vector3.forward * this.initialVelocity;

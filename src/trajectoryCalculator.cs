@@ -13,13 +13,13 @@ public class trajectoryCalculator : MonoBehaviour
     public trajectoryCalculator()
     {
         this.calculateOnScriptStart = true;
-        this.gravity = new Vector3((float) 0, -9.81f, (float) 0);
-        this.trajectoryPrecision = (float) 100;
-        this.maximumIterations = (int) 1000;
+        this.gravity = new Vector3(0f, -9.81f, 0f);
+        this.trajectoryPrecision = 100f;
+        this.maximumIterations = 1000;
     }
     public virtual void Start()
     {
-        if ((bool) this.calculateOnScriptStart)
+        if (this.calculateOnScriptStart)
         {
             this.calculateTrajectory();
         }
@@ -53,7 +53,7 @@ public class trajectoryCalculator : MonoBehaviour
                 // the arc covers about ten seconds.
                 timeToPoint += 1 / this.trajectoryPrecision;
                 // Uses constant acceleration, p = p0 + v*t + g*t^2/2, with no drag.
-                linePointPosition = startPosition + this.projectileVelocity * timeToPoint + 0.5f * this.gravity * Mathf.Pow(timeToPoint, (float) 2);
+                linePointPosition = startPosition + this.projectileVelocity * timeToPoint + 0.5f * this.gravity * Mathf.Pow(timeToPoint, 2f);
                 this.lineRendererToDrawTrajectory.SetPosition(index, linePointPosition);
                 // Casting between consecutive points finds the first collider the arc crosses;
                 // impact holds that hit.
@@ -69,7 +69,7 @@ public class trajectoryCalculator : MonoBehaviour
         }
         if (!this.lineRendererToDrawTrajectory)
         {
-            Debug.Log((object) "No line renderer specified in inspector to draw trajectory to!");
+            Debug.Log("No line renderer specified in inspector to draw trajectory to!");
         }
         return impact;
     }
