@@ -50,12 +50,12 @@ public class MainGui : MonoBehaviour
         {
             PlayGamesPlatform.DebugLogEnabled = true;
             PlayGamesPlatform.Activate();
-            string @string = ObscuredPrefs.GetString("MyUrl");
+            string savedUrl = ObscuredPrefs.GetString("MyUrl");
             // A missing or empty saved URL means no avatar has been stored yet, so nothing is
             // fetched.
-            if (@string != string.Empty && @string != null)
+            if (savedUrl != string.Empty && savedUrl != null)
             {
-                StartCoroutine(Get_Other_Player_Image(@string));
+                StartCoroutine(Get_Other_Player_Image(savedUrl));
             }
         }
     }
@@ -68,223 +68,223 @@ public class MainGui : MonoBehaviour
 		{
 			checkOnce = true;
 			InfoText3.text = "Show Archievements";
-			int @int = ObscuredPrefs.GetInt("HighscoreTimeAttack");
+			int timeAttackHighscore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
 			// The local flag is set to 1 only when the report succeeds. A failed report leaves it
 			// at 0, so it is sent again on the next pass. The flag also keeps AllAchievements from
 			// being counted twice for the same achievement.
-			if (@int >= 50000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_01") == 0)
+			if (timeAttackHighscore >= 50000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_01") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_01", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_01", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_01", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (@int >= 100000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_02") == 0)
+			if (timeAttackHighscore >= 100000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_02") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_02", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_02", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_02", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (@int >= 200000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_03") == 0)
+			if (timeAttackHighscore >= 200000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_03") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_03", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_03", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_03", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
 			// Tier thresholds are inclusive (>=). A value that meets several tiers reports all of
 			// them in one pass.
-			int int3 = ObscuredPrefs.GetInt("TargetScoreStage");
-			if (int3 >= 50 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_04") == 0)
+			int targetScoreStage = ObscuredPrefs.GetInt("TargetScoreStage");
+			if (targetScoreStage >= 50 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_04") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_04", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_04", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_04", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int3 >= 75 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_05") == 0)
+			if (targetScoreStage >= 75 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_05") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_05", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_05", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_05", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
 			// This one needs the stored value to be exactly 1, not just a minimum.
-			int int4 = ObscuredPrefs.GetInt("FinishedTargetMode");
-			if (int4 == 1 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_06") == 0)
+			int finishedTargetMode = ObscuredPrefs.GetInt("FinishedTargetMode");
+			if (finishedTargetMode == 1 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_06") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_06", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_06", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_06", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			int int5 = ObscuredPrefs.GetInt("HighscoreArcade");
-			if (int5 >= 50000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_07") == 0)
+			int arcadeHighscore = ObscuredPrefs.GetInt("HighscoreArcade");
+			if (arcadeHighscore >= 50000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_07") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_07", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_07", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_07", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int5 >= 100000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_08") == 0)
+			if (arcadeHighscore >= 100000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_08") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_08", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_08", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_08", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int5 >= 200000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_09") == 0)
+			if (arcadeHighscore >= 200000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_09") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_09", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_09", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_09", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			int int6 = ObscuredPrefs.GetInt("HighscoreExpert");
-			if (int6 >= 10000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_10") == 0)
+			int expertHighscore = ObscuredPrefs.GetInt("HighscoreExpert");
+			if (expertHighscore >= 10000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_10") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_10", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int6 >= 25000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_11") == 0)
+			if (expertHighscore >= 25000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_11") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_11", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_11", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_11", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int6 >= 50000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_12") == 0)
+			if (expertHighscore >= 50000 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_12") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_12", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_12", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_12", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			int int7 = ObscuredPrefs.GetInt("MultiPlayerWins");
-			if (int7 >= 5 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_13") == 0)
+			int multiPlayerWins = ObscuredPrefs.GetInt("MultiPlayerWins");
+			if (multiPlayerWins >= 5 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_13") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_13", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_13", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_13", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int7 >= 25 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_14") == 0)
+			if (multiPlayerWins >= 25 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_14") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_14", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_14", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_14", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int7 >= 100 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_15") == 0)
+			if (multiPlayerWins >= 100 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_15") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_15", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_15", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_15", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
-			if (int7 >= 500 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_16") == 0)
+			if (multiPlayerWins >= 500 && ObscuredPrefs.GetInt("ACHIEVEMENT_ID_16") == 0)
 			{
-				Social.ReportProgress("ACHIEVEMENT_ID_16", 100.0, delegate (bool success2)
+				Social.ReportProgress("ACHIEVEMENT_ID_16", 100.0, delegate (bool success)
 				{
-					if (success2)
+					if (success)
 					{
 						ObscuredPrefs.SetInt("ACHIEVEMENT_ID_16", 1);
-						int int2 = ObscuredPrefs.GetInt("AllAchievements");
-						int2++;
-						ObscuredPrefs.SetInt("AllAchievements", int2);
+						int allAchievements = ObscuredPrefs.GetInt("AllAchievements");
+						allAchievements++;
+						ObscuredPrefs.SetInt("AllAchievements", allAchievements);
 					}
 				});
 			}
@@ -294,9 +294,9 @@ public class MainGui : MonoBehaviour
             // counted here, and checkOnce prevents a second pass on this instance.
             if (ObscuredPrefs.GetInt("AllAchievements") >= 16)
             {
-                Social.ReportProgress("ACHIEVEMENT_ID_ALL", 100.0, delegate (bool success2)
+                Social.ReportProgress("ACHIEVEMENT_ID_ALL", 100.0, delegate (bool success)
                 {
-                    if (success2)
+                    if (success)
                     {
                         ObscuredPrefs.SetInt("ACHIEVEMENT_ID_ALL", 1);
                     }
@@ -315,7 +315,7 @@ public class MainGui : MonoBehaviour
                 // have loaded yet; then the image is left as it is.
                 if (image != null)
                 {
-                    G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, (float)image.width, (float)image.height), new Vector2(0.5f, 0.5f));
+                    G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, image.width, image.height), new Vector2(0.5f, 0.5f));
                     G_Play_Image.gameObject.SetActive(true);
                     G_Play_Image.color = Color.white;
                 }
@@ -373,10 +373,10 @@ public class MainGui : MonoBehaviour
                             // of the profile picture.
                             if (!once)
                             {
-                                string userImageUrl2 = PlayGamesPlatform.Instance.GetUserImageUrl();
-                                if (userImageUrl2 != string.Empty && userImageUrl2 != null)
+                                string userImageUrl = PlayGamesPlatform.Instance.GetUserImageUrl();
+                                if (userImageUrl != string.Empty && userImageUrl != null)
                                 {
-                                    StartCoroutine(Get_Other_Player_Image(userImageUrl2));
+                                    StartCoroutine(Get_Other_Player_Image(userImageUrl));
                                 }
                             }
                             LoggedIN = true;
@@ -426,7 +426,7 @@ public class MainGui : MonoBehaviour
 					yield return www;
 					MyAvatar = www.texture;
 					www.Dispose();
-					G_Play_Image.sprite = Sprite.Create(MyAvatar, new Rect(0f, 0f, (float)MyAvatar.width, (float)MyAvatar.height), new Vector2(0.5f, 0.5f));
+					G_Play_Image.sprite = Sprite.Create(MyAvatar, new Rect(0f, 0f, MyAvatar.width, MyAvatar.height), new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color = Color.white;
 					// The URL is saved so that Awake can fetch the picture on the next launch
@@ -456,38 +456,38 @@ public class MainGui : MonoBehaviour
         {
             // Every stored best is sent each time this screen opens. The results are ignored, so a
             // failed report is simply sent again on the next opening.
-            int score = ObscuredPrefs.GetInt("HighscoreTimeAttack");
-            Social.ReportScore(score, "LEADERBOARD_ID_TIME_ATTACK", delegate (bool success2)
+            int timeAttackScore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
+            Social.ReportScore(timeAttackScore, "LEADERBOARD_ID_TIME_ATTACK", delegate (bool success)
             {
             });
-            int score2 = ObscuredPrefs.GetInt("HighscoreTargetMode");
-            Social.ReportScore(score2, "LEADERBOARD_ID_TARGET_MODE", delegate (bool success3)
+            int targetModeScore = ObscuredPrefs.GetInt("HighscoreTargetMode");
+            Social.ReportScore(targetModeScore, "LEADERBOARD_ID_TARGET_MODE", delegate (bool success)
             {
             });
-            int score3 = ObscuredPrefs.GetInt("HighscoreArcade");
-            Social.ReportScore(score3, "LEADERBOARD_ID_ARCADE", delegate (bool success4)
+            int arcadeScore = ObscuredPrefs.GetInt("HighscoreArcade");
+            Social.ReportScore(arcadeScore, "LEADERBOARD_ID_ARCADE", delegate (bool success)
             {
             });
-            int score4 = ObscuredPrefs.GetInt("HighscoreExpert");
-            Social.ReportScore(score4, "LEADERBOARD_ID_EXPERT", delegate (bool success5)
+            int expertScore = ObscuredPrefs.GetInt("HighscoreExpert");
+            Social.ReportScore(expertScore, "LEADERBOARD_ID_EXPERT", delegate (bool success)
             {
             });
 
             // Wins are worth 100 and losses cost 50, floored at zero. For example, 3 wins and 8
             // losses give 300 - 400 = -100, which is reported as 0. The losses key is read exactly
             // as spelled here, so it must match whatever writes it.
-            int num = ObscuredPrefs.GetInt("MultiPlayerWins") * 100 - ObscuredPrefs.GetInt("Multiplayerlooses") * 50;
-            if (num < 0)
+            int multiplayerScore = ObscuredPrefs.GetInt("MultiPlayerWins") * 100 - ObscuredPrefs.GetInt("Multiplayerlooses") * 50;
+            if (multiplayerScore < 0)
             {
-                num = 0;
+                multiplayerScore = 0;
             }
-            Social.ReportScore(num, "LEADERBOARD_ID_MULTIPLAYER", delegate (bool success6)
+            Social.ReportScore(multiplayerScore, "LEADERBOARD_ID_MULTIPLAYER", delegate (bool success)
             {
             });
 
             // This board receives the raw win count, without the loss penalty used above.
-            int num2 = ObscuredPrefs.GetInt("MultiPlayerWins");
-            Social.ReportScore(num2, "LEADERBOARD_ID_MULTIPLAYER_WINS", delegate (bool success6)
+            int multiplayerWins = ObscuredPrefs.GetInt("MultiPlayerWins");
+            Social.ReportScore(multiplayerWins, "LEADERBOARD_ID_MULTIPLAYER_WINS", delegate (bool success)
             {
             });
             if (LoggedIN)
@@ -514,7 +514,7 @@ public class MainGui : MonoBehaviour
                     Texture2D image = Social.localUser.image;
                     if (image != null)
                     {
-                        G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, (float)image.width, (float)image.height), new Vector2(0.5f, 0.5f));
+                        G_Play_Image.sprite = Sprite.Create(image, new Rect(0f, 0f, image.width, image.height), new Vector2(0.5f, 0.5f));
                         G_Play_Image.gameObject.SetActive(true);
                         G_Play_Image.color = Color.white;
                     }

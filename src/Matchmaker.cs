@@ -170,8 +170,7 @@ public class Matchmaker : MonoBehaviour
 	/// </summary>
 	public void SendNameFirst()
 	{
-		string s = Social.Active.localUser.userName;
-		byte[] bytes = Encoding.UTF8.GetBytes(s);
+		byte[] bytes = Encoding.UTF8.GetBytes(Social.Active.localUser.userName);
 		PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, bytes);
 	}
 
@@ -337,15 +336,13 @@ public class Matchmaker : MonoBehaviour
 
 	public void SendUrlSecond()
 	{
-		string s = PlayGamesPlatform.Instance.GetUserImageUrl();
-		byte[] bytes = Encoding.UTF8.GetBytes(s);
+		byte[] bytes = Encoding.UTF8.GetBytes(PlayGamesPlatform.Instance.GetUserImageUrl());
 		PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, bytes);
 	}
 
 	public void SendContryCode()
 	{
-		string s = MyFlagGO.GetComponent<CountryDetection1>().countryCode;
-		byte[] bytes = Encoding.UTF8.GetBytes(s);
+		byte[] bytes = Encoding.UTF8.GetBytes(MyFlagGO.GetComponent<CountryDetection1>().countryCode);
 		PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, bytes);
 	}
 
@@ -357,79 +354,77 @@ public class Matchmaker : MonoBehaviour
 	{
 		if (!SpecialPlayerBool2)
 		{
-			byte[] bytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("YourPlayer"));
-			byte[] bytes3 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Cloth"));
-			byte[] bytes4 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Glass"));
-			byte[] bytes5 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("HairStyle"));
-			byte[] bytes6 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("HairColor"));
-			byte[] bytes7 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("YourCurrentBall"));
-			byte[] bytes9 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Tattoos"));
-			byte[] bytes10 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Skins"));
-			byte[] bytes11 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().NewScoreInt);
-			byte[] bytes13 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
-			byte[] bytes14 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
-			byte[] bytes15 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
-			byte[] bytes16 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
-			byte[] bytes17 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
-			byte[] bytes18 = System.BitConverter.GetBytes(RematchInt);
-			byte[] bytes19 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
-			List<byte> list = new List<byte>();
-			list.Add(bytes[0]);
-			list.Add(bytes3[0]);
-			list.Add(bytes4[0]);
-			list.Add(bytes5[0]);
-			list.Add(bytes6[0]);
-			list.Add(bytes7[0]);
-			list.Add(bytes9[0]);
-			list.Add(bytes10[0]);
-			list.Add(bytes11[0]);
-			list.Add(bytes13[0]);
-			list.Add(bytes14[0]);
-			list.Add(bytes15[0]);
-			list.Add(bytes16[0]);
-			list.Add(bytes17[0]);
-			list.Add(bytes18[0]);
-			list.Add(bytes19[0]);
-			byte[] array = list.ToArray();
-			PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, array);
+			byte[] playerBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("YourPlayer"));
+			byte[] clothBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Cloth"));
+			byte[] glassBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Glass"));
+			byte[] hairStyleBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("HairStyle"));
+			byte[] hairColorBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("HairColor"));
+			byte[] ballBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("YourCurrentBall"));
+			byte[] tattooBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Tattoos"));
+			byte[] skinBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("Skins"));
+			byte[] targetHitsBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().NewScoreInt);
+			byte[] shotsStartedBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
+			byte[] shotsHitBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
+			byte[] multiplierBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+			byte[] multiplierCounterBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
+			byte[] levelBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
+			byte[] rematchBytes = System.BitConverter.GetBytes(RematchInt);
+			byte[] extraMultiplierBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
+			List<byte> message = new List<byte>();
+			message.Add(playerBytes[0]);
+			message.Add(clothBytes[0]);
+			message.Add(glassBytes[0]);
+			message.Add(hairStyleBytes[0]);
+			message.Add(hairColorBytes[0]);
+			message.Add(ballBytes[0]);
+			message.Add(tattooBytes[0]);
+			message.Add(skinBytes[0]);
+			message.Add(targetHitsBytes[0]);
+			message.Add(shotsStartedBytes[0]);
+			message.Add(shotsHitBytes[0]);
+			message.Add(multiplierBytes[0]);
+			message.Add(multiplierCounterBytes[0]);
+			message.Add(levelBytes[0]);
+			message.Add(rematchBytes[0]);
+			message.Add(extraMultiplierBytes[0]);
+			PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, message.ToArray());
 		}
 		else
 		{
-			byte[] bytes20 = System.BitConverter.GetBytes(10);
-			byte[] bytes21 = System.BitConverter.GetBytes(ClothIntSpecial);
-			byte[] bytes22 = System.BitConverter.GetBytes(GlassesIntSpecial);
-			byte[] bytes23 = System.BitConverter.GetBytes(HairIntSpecial);
-			byte[] bytes24 = System.BitConverter.GetBytes(HairColorIntSpecial);
-			byte[] bytes25 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("YourCurrentBall"));
-			byte[] bytes26 = System.BitConverter.GetBytes(0);
-			byte[] bytes27 = System.BitConverter.GetBytes(SkinIntSpecial);
-			byte[] bytes28 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().NewScoreInt);
-			byte[] bytes29 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
-			byte[] bytes30 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
-			byte[] bytes31 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
-			byte[] bytes32 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
-			byte[] bytes33 = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
-			byte[] bytes34 = System.BitConverter.GetBytes(RematchInt);
-			byte[] bytes35 = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
-			List<byte> list2 = new List<byte>();
-			list2.Add(bytes20[0]);
-			list2.Add(bytes21[0]);
-			list2.Add(bytes22[0]);
-			list2.Add(bytes23[0]);
-			list2.Add(bytes24[0]);
-			list2.Add(bytes25[0]);
-			list2.Add(bytes26[0]);
-			list2.Add(bytes27[0]);
-			list2.Add(bytes28[0]);
-			list2.Add(bytes29[0]);
-			list2.Add(bytes30[0]);
-			list2.Add(bytes31[0]);
-			list2.Add(bytes32[0]);
-			list2.Add(bytes33[0]);
-			list2.Add(bytes34[0]);
-			list2.Add(bytes35[0]);
-			byte[] data = list2.ToArray();
-			PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, data);
+			byte[] playerBytes = System.BitConverter.GetBytes(10);
+			byte[] clothBytes = System.BitConverter.GetBytes(ClothIntSpecial);
+			byte[] glassBytes = System.BitConverter.GetBytes(GlassesIntSpecial);
+			byte[] hairStyleBytes = System.BitConverter.GetBytes(HairIntSpecial);
+			byte[] hairColorBytes = System.BitConverter.GetBytes(HairColorIntSpecial);
+			byte[] ballBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("YourCurrentBall"));
+			byte[] tattooBytes = System.BitConverter.GetBytes(0);
+			byte[] skinBytes = System.BitConverter.GetBytes(SkinIntSpecial);
+			byte[] targetHitsBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().NewScoreInt);
+			byte[] shotsStartedBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
+			byte[] shotsHitBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
+			byte[] multiplierBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+			byte[] multiplierCounterBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
+			byte[] levelBytes = System.BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
+			byte[] rematchBytes = System.BitConverter.GetBytes(RematchInt);
+			byte[] extraMultiplierBytes = System.BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().ExtraMultiplier);
+			List<byte> message = new List<byte>();
+			message.Add(playerBytes[0]);
+			message.Add(clothBytes[0]);
+			message.Add(glassBytes[0]);
+			message.Add(hairStyleBytes[0]);
+			message.Add(hairColorBytes[0]);
+			message.Add(ballBytes[0]);
+			message.Add(tattooBytes[0]);
+			message.Add(skinBytes[0]);
+			message.Add(targetHitsBytes[0]);
+			message.Add(shotsStartedBytes[0]);
+			message.Add(shotsHitBytes[0]);
+			message.Add(multiplierBytes[0]);
+			message.Add(multiplierCounterBytes[0]);
+			message.Add(levelBytes[0]);
+			message.Add(rematchBytes[0]);
+			message.Add(extraMultiplierBytes[0]);
+			PlayGamesPlatform.Instance.RealTime.SendMessageToAll(reliable, message.ToArray());
 		}
 	}
 
@@ -447,11 +442,11 @@ public class Matchmaker : MonoBehaviour
 		startMultiplayerGameScript.EnableSoundsMultiplayer2();
 		StartScreenGO.SetActive(false);
 		StartLoadingScreenGO.SetActive(false);
-		if ((bool)BGSound)
+		if (BGSound)
 		{
 			BGSound.SetActive(true);
 		}
-		if ((bool)Musicloopsound)
+		if (Musicloopsound)
 		{
 			Musicloopsound.SetActive(false);
 		}
@@ -472,9 +467,9 @@ public class Matchmaker : MonoBehaviour
 	{
 		if (WasPlaying)
 		{
-			int num = ObscuredPrefs.GetInt("Gold");
-			int @int = ObscuredPrefs.GetInt("EntyFee");
-			num -= @int;
+			int gold = ObscuredPrefs.GetInt("Gold");
+			int entryFee = ObscuredPrefs.GetInt("EntyFee");
+			gold -= entryFee;
 			WasPlaying = false;
 			Time.timeScale = 0f;
 			ShowDiscoonectBorderGO.SetActive(true);
@@ -490,9 +485,9 @@ public class Matchmaker : MonoBehaviour
 	{
 		if (WasPlaying)
 		{
-			int num = ObscuredPrefs.GetInt("Gold");
-			int @int = ObscuredPrefs.GetInt("EntyFee");
-			num -= @int;
+			int gold = ObscuredPrefs.GetInt("Gold");
+			int entryFee = ObscuredPrefs.GetInt("EntyFee");
+			gold -= entryFee;
 			WasPlaying = false;
 			MultiplayerController.Instance.IDisconnectedBool = false;
 			Time.timeScale = 0f;
@@ -618,7 +613,7 @@ public class Matchmaker : MonoBehaviour
 						SyncF = 0.5f;
 						// Removes the menu loop sound so it does not play over the match music.
 						LoopSoundGO = GameObject.Find("LoopSound(Clone)");
-						if ((bool)LoopSoundGO)
+						if (LoopSoundGO)
 						{
 							Object.Destroy(LoopSoundGO);
 						}

@@ -114,7 +114,7 @@ public class MouseSwipe : MonoBehaviour
 				secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 				// Swipe length is measured as a fraction of screen height, so the 0.2 threshold
 				// means a fifth of the screen on any resolution.
-				SwipeHeight = Vector2.Distance(firstPressPos, secondPressPos) / (float)Screen.height;
+				SwipeHeight = Vector2.Distance(firstPressPos, secondPressPos) / Screen.height;
 				if (SwipeHeight > 0.2f)
 				{
 					Vector2 vector = secondPressPos - firstPressPos / 2f;
@@ -124,7 +124,7 @@ public class MouseSwipe : MonoBehaviour
 					v2 = secondPressPos - firstPressPos;
 					// Converts radians to degrees. Atan2(x, y) measures from straight up, so 0
 					// means straight ahead and positive values aim right.
-					swipeAngle = Mathf.Atan2(v2.x, v2.y) * 57.29578f;
+					swipeAngle = Mathf.Atan2(v2.x, v2.y) * Mathf.Rad2Deg;
 					Ball.GetComponent<projectileTargeter>().AngleYSwipe = swipeAngle;
 					GetComponent<ShootScript>().Shoot();
 					GetComponent<ShootScript>().startTimer = true;
@@ -141,22 +141,22 @@ public class MouseSwipe : MonoBehaviour
 			// Curve is applied only before the ball's second hit is registered.
 			if (GetStartPoint && ShootStartedBool && Ball.GetComponent<HitScript>().HitCounterInt <= 1)
 			{
-				Vector2 vector2 = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+				Vector2 pointerPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 				// Direction from the current pointer back to the drag start. y > 0 means the
 				// pointer moved down.
-				Vector2 vector3 = (StartPoint - vector2).normalized;
+				Vector2 dragDirection = (StartPoint - pointerPos).normalized;
 				// Force scales with forward speed. The velocity is negated because the ball
 				// travels toward -z, so a ball moving at -15 gets a factor of 1.
-				float num = Ball.GetComponent<Rigidbody>().velocity.z / 15f * -1f;
-				NotMore = vector3.x + vector3.y;
+				float speedFactor = Ball.GetComponent<Rigidbody>().velocity.z / 15f * -1f;
+				NotMore = dragDirection.x + dragDirection.y;
 				// Dragging down adds downward lob; dragging up steers only sideways.
-				if (vector3.y > 0f)
+				if (dragDirection.y > 0f)
 				{
-					Ball.GetComponent<Rigidbody>().AddForce(new Vector3(vector3.x * Prezision, vector3.y * -1f * LobFloat, 0f) * num);
+					Ball.GetComponent<Rigidbody>().AddForce(new Vector3(dragDirection.x * Prezision, dragDirection.y * -1f * LobFloat, 0f) * speedFactor);
 				}
 				else
 				{
-					Ball.GetComponent<Rigidbody>().AddForce(new Vector3(vector3.x * Prezision, 0f * LobFloat, 0f) * num);
+					Ball.GetComponent<Rigidbody>().AddForce(new Vector3(dragDirection.x * Prezision, 0f * LobFloat, 0f) * speedFactor);
 				}
 			}
 			if (Input.GetMouseButtonUp(0))
