@@ -12,15 +12,15 @@ public class GameSounds : MonoBehaviour {
 	public AudioClip EndBeepSound;
 
 	public void PlayStartSoundF(){
-		GetComponent<AudioSource>().PlayOneShot(StartSound, (float)1);
+		GetComponent<AudioSource>().PlayOneShot(StartSound, 1f);
 	}
 	public void PlayEndSoundF(){
-		GetComponent<AudioSource>().PlayOneShot(EndSound, (float)1);
+		GetComponent<AudioSource>().PlayOneShot(EndSound, 1f);
 	}
 	public void PlayIceTimeSoundF(){
-		GetComponent<AudioSource>().PlayOneShot(IceTimeSound, (float)1);
+		GetComponent<AudioSource>().PlayOneShot(IceTimeSound, 1f);
 	}
 	public void BeepSound(){
-		GetComponent<AudioSource>().PlayOneShot(EndBeepSound, (float)1);
+		GetComponent<AudioSource>().PlayOneShot(EndBeepSound, 1f);
 	}
 }

@@ -59,48 +59,48 @@ public class PacketWriter
 	
 	public void Write(bool value)
 	{
-		writer.Write((bool)value);
+		writer.Write(value);
 	}
 	
 	public void Write(int value)
 	{
-		writer.Write((int)value);
+		writer.Write(value);
 	}
 	
 	public void Write(uint value)
 	{
-		writer.Write((uint)value);
+		writer.Write(value);
 	}
 	
 	public void Write(long value)
 	{
-		writer.Write((long)value);
+		writer.Write(value);
 	}
 	
 	public void Write(ulong value)
 	{
-		writer.Write((ulong)value);
+		writer.Write(value);
 	}
 	
 	public void Write(float value)
 	{
-		writer.Write((float)value);
+		writer.Write(value);
 	}
 	
 	public void Write(double value)
 	{
-		writer.Write((double)value);
+		writer.Write(value);
 	}
 	
 	public void Write(byte[] value)
 	{
 		// Writes the raw bytes with no length prefix, so the reader must know the size.
-		writer.Write((byte[])value);
+		writer.Write(value);
 	}
 	
 	public void Write(string value)
 	{
-        writer.Write((uint)System.Text.Encoding.UTF8.GetByteCount(value));
-        writer.Write(System.Text.Encoding.UTF8.GetBytes(value));
+        writer.Write((uint)Encoding.UTF8.GetByteCount(value));
+        writer.Write(Encoding.UTF8.GetBytes(value));
 	}
 }

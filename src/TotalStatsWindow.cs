@@ -36,7 +36,7 @@ public class TotalStatsWindow : MonoBehaviour
 		LobInt = LobInt + SelectionBallScript.AllAvaibleBalls[SelectionBallScript.YourBallInt].GetComponent<SuperBall> ().Prezission;
 		Power = Power + SelectionBallScript.AllAvaibleBalls[SelectionBallScript.YourBallInt].GetComponent<SuperBall> ().Prezission;
 
-		Power = Power + CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BootsPower");
+		Power = Power + ObscuredPrefs.GetInt("BootsPower");
 		PowerText.text = "POWER: " + Power.ToString() + "%";
 		LobText.text = "LOB: " + LobInt.ToString() + "%";
 
@@ -44,18 +44,18 @@ public class TotalStatsWindow : MonoBehaviour
 		if (FemaleBool == false) 
 		{
 			// Curve comes from boots only, read from a separate key when FemaleBool is set.
-			CurveInt = CurveInt + CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BootsCurve");
+			CurveInt = CurveInt + ObscuredPrefs.GetInt("BootsCurve");
 		}
 		if (FemaleBool == true) 
 		{
-			CurveInt = CurveInt + CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("FemaleBootsCurve");
+			CurveInt = CurveInt + ObscuredPrefs.GetInt("FemaleBootsCurve");
 		}
 		AccuracyText.text = "CURVE: " + CurveInt.ToString () + "%";
 
 
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("TotalPOWER",Power);
+		ObscuredPrefs.SetInt ("TotalPOWER",Power);
 		// The lob total is stored under TotalACCURACY.
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("TotalACCURACY",LobInt);
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("TotalCRUVE",CurveInt);
+		ObscuredPrefs.SetInt ("TotalACCURACY",LobInt);
+		ObscuredPrefs.SetInt ("TotalCRUVE",CurveInt);
 	}
 }
