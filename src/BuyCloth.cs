@@ -274,14 +274,14 @@ public class BuyCloth : MonoBehaviour {
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().ClothName + "Store", 1);
                 
                 Global_Gold_GO.GetComponent<GlobalGoldScript>().CalcGold(BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().Price);
-                string YourString = BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().ClothName;
-                int YOURLOL = 0;
+                string ClothNameString = BuyList[Cloth_Int[CurrenINT]].GetComponent<ClothScript>().ClothName;
+                int ClothNumber = 0;
                 // Gold purchases save the digits of the name joined together, for example
                 // "Cloth12" gives 12. A name without digits makes int.Parse throw a
                 // FormatException.
-                YOURLOL = int.Parse(Regex.Replace(YourString, "[^0-9]", ""));
-                Debug.Log("TEST BUY : " + YOURLOL);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Cloth", YOURLOL);
+                ClothNumber = int.Parse(Regex.Replace(ClothNameString, "[^0-9]", ""));
+                Debug.Log("TEST BUY : " + ClothNumber);
+                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Cloth", ClothNumber);
 
 
                 // Scratch lists are emptied so the next purchase starts from nothing.

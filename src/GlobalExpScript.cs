@@ -4,53 +4,53 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public class GlobalExpScript : MonoBehaviour {
 
 
-	string GoldString;
+	string ExpString;
 	int StringINt;
-	string showGold;
+	string showExp;
 	// Use this for initialization
 	void Start () {
-		int GoldINt = ObscuredPrefs.GetInt("Experience");
-		GoldString = GoldINt.ToString(string.Empty);
-		StringINt = GoldString.Length;
+		int ExpINt = ObscuredPrefs.GetInt("Experience");
+		ExpString = ExpINt.ToString(string.Empty);
+		StringINt = ExpString.Length;
 		
 		// Inserts dots as thousands separators for 4-8 character values; other lengths show no
 		// dots. 1234567 becomes "1.234.567". A minus sign counts as a character, so -1234 becomes
 		// "-1.234".
-		for (int i = 0; i < GoldString.Length; i++) {
-			showGold += GoldString[i];
+		for (int i = 0; i < ExpString.Length; i++) {
+			showExp += ExpString[i];
 			if(StringINt == 4){
 				if(i == 0){
-					showGold += ".";
+					showExp += ".";
 				}
 			}
 			if(StringINt == 5){
 				if(i == 1){
-					showGold += ".";
+					showExp += ".";
 				}
 			}
 			if(StringINt == 6){
 				if(i == 2){
-					showGold += ".";
+					showExp += ".";
 				}
 			}
 			if(StringINt == 7){
 				if(i == 0){
-					showGold += ".";
+					showExp += ".";
 				}
 				if(i == 3){
-					showGold += ".";
+					showExp += ".";
 				}
 			}
 			if(StringINt == 8){
 				if(i == 1){
-					showGold += ".";
+					showExp += ".";
 				}
 				if(i == 4){
-					showGold += ".";
+					showExp += ".";
 				}
 			}
 		}
 		
-		GetComponent<UnityEngine.UI.Text>().text = showGold;
+		GetComponent<UnityEngine.UI.Text>().text = showExp;
 	}
 }

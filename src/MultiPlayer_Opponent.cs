@@ -86,21 +86,21 @@ public class MultiPlayer_Opponent : MonoBehaviour
             if (PlayerInt == 0)
             {
                 // Skin
-                Texture TattoTexture = Resources.Load("Skins/Skin " + SkinInt) as Texture;
-                PlayerMesh.GetComponent<Renderer>().materials[2].SetTexture("_DiffuseBase", TattoTexture);
+                Texture SkinTexture = Resources.Load("Skins/Skin " + SkinInt) as Texture;
+                PlayerMesh.GetComponent<Renderer>().materials[2].SetTexture("_DiffuseBase", SkinTexture);
 
                 // Tattoos
-                Texture TattoTexture2 = Resources.Load("Tattoos/Tattoo " + TattooInt) as Texture;
-                PlayerMesh.GetComponent<Renderer>().materials[0].SetTexture("_Overlay2", TattoTexture2);
+                Texture TattooTexture = Resources.Load("Tattoos/Tattoo " + TattooInt) as Texture;
+                PlayerMesh.GetComponent<Renderer>().materials[0].SetTexture("_Overlay2", TattooTexture);
 
                 // Clothes
-                Texture TattoTexture3 = Resources.Load("Cloth/Cloth" + ClothInt) as Texture;
-                PlayerMesh.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", TattoTexture3);
+                Texture ClothTexture = Resources.Load("Cloth/Cloth" + ClothInt) as Texture;
+                PlayerMesh.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", ClothTexture);
 
                 // Shorts
-                int Int4 = UnityEngine.Random.Range(0, 4);
-                Texture TattoTexture4 = Resources.Load("Shorts/Short" + Int4) as Texture;
-                PlayerMesh.GetComponent<Renderer>().materials[1].SetTexture("_MainTex", TattoTexture4);
+                int ShortInt = UnityEngine.Random.Range(0, 4);
+                Texture ShortTexture = Resources.Load("Shorts/Short" + ShortInt) as Texture;
+                PlayerMesh.GetComponent<Renderer>().materials[1].SetTexture("_MainTex", ShortTexture);
 
                 //HairStyle
                 HairCounter = HairStyleInt;
@@ -125,36 +125,36 @@ public class MultiPlayer_Opponent : MonoBehaviour
 
                 // The boots texture goes into slot 0's _MainTex, and the tattoo overlay shares
                 // that same material.
-                int GlassesInt45 = UnityEngine.Random.Range(0, 48);
-                Texture Glasses45 = Resources.Load("Boots/Boots" + GlassesInt45) as Texture;
-                PlayerMesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", Glasses45);
+                int BootsInt = UnityEngine.Random.Range(0, 48);
+                Texture BootsTexture = Resources.Load("Boots/Boots" + BootsInt) as Texture;
+                PlayerMesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", BootsTexture);
 
                
                 // This loads even when GlassesInt is 0, but the glasses object is hidden in that
                 // case.
-                Texture Glasses55 = Resources.Load("Glasses/Glasses " + GlassesInt) as Texture;
-                GlasseMesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", Glasses55);
+                Texture GlassesTexture = Resources.Load("Glasses/Glasses " + GlassesInt) as Texture;
+                GlasseMesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", GlassesTexture);
             }
             else
             {
-                int GlassesInt45 = UnityEngine.Random.Range(0, 48);
-                Texture Glasses45 = Resources.Load("Boots/Boots" + GlassesInt45) as Texture;
-                PlayerMeshFemale.GetComponent<Renderer>().materials[2].SetTexture("_MainTex", Glasses45);
+                int BootsInt = UnityEngine.Random.Range(0, 48);
+                Texture BootsTexture = Resources.Load("Boots/Boots" + BootsInt) as Texture;
+                PlayerMeshFemale.GetComponent<Renderer>().materials[2].SetTexture("_MainTex", BootsTexture);
                 // Shorts
-                int Int4 = UnityEngine.Random.Range(0, 4);
-                Texture TattoTexture4 = Resources.Load("Shorts/Short" + Int4) as Texture;
-                PlayerMeshFemale.GetComponent<Renderer>().materials[1].SetTexture("_MainTex", TattoTexture4);
+                int ShortInt = UnityEngine.Random.Range(0, 4);
+                Texture ShortTexture = Resources.Load("Shorts/Short" + ShortInt) as Texture;
+                PlayerMeshFemale.GetComponent<Renderer>().materials[1].SetTexture("_MainTex", ShortTexture);
                 // Tattoos
-                Texture TattoTexture2 = Resources.Load("Tattoos/Tattoo " + TattooInt) as Texture;
-                PlayerMeshFemale.GetComponent<Renderer>().materials[0].SetTexture("_Overlay2", TattoTexture2);
+                Texture TattooTexture = Resources.Load("Tattoos/Tattoo " + TattooInt) as Texture;
+                PlayerMeshFemale.GetComponent<Renderer>().materials[0].SetTexture("_Overlay2", TattooTexture);
 
                 // Clothes
-                Texture TattoTexture3 = Resources.Load("Cloth/Cloth" + ClothInt) as Texture;
-                PlayerMeshFemale.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", TattoTexture3);
+                Texture ClothTexture = Resources.Load("Cloth/Cloth" + ClothInt) as Texture;
+                PlayerMeshFemale.GetComponent<Renderer>().materials[3].SetTexture("_MainTex", ClothTexture);
 
                 // Skin
-                Texture TattoTexture5 = Resources.Load("Skins/SkinFemale" + SkinInt) as Texture;
-                PlayerMeshFemale.GetComponent<Renderer>().materials[0].SetTexture("_DiffuseBase", TattoTexture5);
+                Texture SkinTexture = Resources.Load("Skins/SkinFemale" + SkinInt) as Texture;
+                PlayerMeshFemale.GetComponent<Renderer>().materials[0].SetTexture("_DiffuseBase", SkinTexture);
 
               
                 if (GlassesInt == 0)
@@ -164,8 +164,8 @@ public class MultiPlayer_Opponent : MonoBehaviour
                 else
                 {
                     GlasseMesh_Female.SetActive(true);
-                    Texture Glasses5 = Resources.Load("Glasses/Glasses " + GlassesInt) as Texture;
-                    GlasseMesh_Female.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", Glasses5);
+                    Texture GlassesTexture = Resources.Load("Glasses/Glasses " + GlassesInt) as Texture;
+                    GlasseMesh_Female.GetComponent<Renderer>().materials[0].SetTexture("_MainTex", GlassesTexture);
 
                 }
 

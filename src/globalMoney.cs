@@ -16,8 +16,8 @@ public class globalMoney : MonoBehaviour
 	/// </summary>
 	void Start () 
 	{
-	int GoldK =	CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("Money");
-		MoneyString = GoldK.ToString ();
+	int MoneyG =	ObscuredPrefs.GetInt ("Money");
+		MoneyString = MoneyG.ToString ();
 
 		StringINt = MoneyString.Length;
 
@@ -89,9 +89,9 @@ public class globalMoney : MonoBehaviour
 		MoneyString = string.Empty;
 		showMoney = string.Empty;
 
-		int MoneyG = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("Money");
+		int MoneyG = ObscuredPrefs.GetInt ("Money");
 		MoneyG = MoneyG - Money_Cost;
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Money",MoneyG);
+		ObscuredPrefs.SetInt("Money",MoneyG);
 		MoneyString = MoneyG.ToString ();
 
 		StringINt = MoneyString.Length;
