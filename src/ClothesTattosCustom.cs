@@ -347,14 +347,14 @@ public class ClothesTattosCustom : MonoBehaviour
 
 
             // Save
-            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : "Tattoo 0";
+            string TattooName = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : "Tattoo 0";
             // The saved number comes from the prefab name with "Tattoo " (including the space)
             // removed, e.g. "Tattoo 12" becomes "12". With no tattoo unlocked it is 0, as a first
             // launch saves.
-            s = s.Replace("Tattoo ", "");
+            TattooName = TattooName.Replace("Tattoo ", "");
             int TattosValue;
             // If the rest is not a whole number, TryParse leaves TattosValue at 0, and 0 is saved.
-            int.TryParse(s, out TattosValue);
+            int.TryParse(TattooName, out TattosValue);
             // save it
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Tattoos", TattosValue);
         }
@@ -375,13 +375,13 @@ public class ClothesTattosCustom : MonoBehaviour
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosCustomizationFemale", TattosCounterFemale);
 
             // Save
-            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : "Tattoo 0";
+            string TattooName = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : "Tattoo 0";
             // Same name-to-number rule as the male branch: "Tattoo 4" saves 4 under
             // "TattoosFemale".
-            s = s.Replace("Tattoo ", "");
+            TattooName = TattooName.Replace("Tattoo ", "");
             int TattosValueFemale;
             // A name that does not parse saves 0.
-            int.TryParse(s, out TattosValueFemale);
+            int.TryParse(TattooName, out TattosValueFemale);
             // save it
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosFemale", TattosValueFemale);
 
@@ -423,14 +423,14 @@ public class ClothesTattosCustom : MonoBehaviour
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosCustomization", TattosCounter);
 
             // Save value for real use
-            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : "Tattoo 0";
+            string TattooName = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounter].name : "Tattoo 0";
                 // "Tattoos" holds the number from the name, while "TattoosCustomization" above
                 // holds the list position. For example, with only "Tattoo 3" and "Tattoo 9"
                 // unlocked, position 1 saves 9.
-                s = s.Replace("Tattoo ", "");
+                TattooName = TattooName.Replace("Tattoo ", "");
                 int TattosValue;
                 // A name that does not parse saves 0.
-                int.TryParse(s, out TattosValue);
+                int.TryParse(TattooName, out TattosValue);
                 // save it
                 CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Tattoos", TattosValue);
                 
@@ -467,12 +467,12 @@ public class ClothesTattosCustom : MonoBehaviour
 
 
             // Save value for real use
-            string s = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : "Tattoo 0";
+            string TattooName = AllAvaibleTattos.Count > 0 ? AllAvaibleTattos[TattosCounterFemale].name : "Tattoo 0";
             // Same split as the male branch: "TattoosCustomizationFemale" is the position and
             // "TattoosFemale" is the number parsed from the name.
-            s = s.Replace("Tattoo ", "");
+            TattooName = TattooName.Replace("Tattoo ", "");
             int TattosValueFemale;
-            int.TryParse(s, out TattosValueFemale);
+            int.TryParse(TattooName, out TattosValueFemale);
             // save it
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TattoosFemale", TattosValueFemale);
 

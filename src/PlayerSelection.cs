@@ -307,15 +307,15 @@ public class PlayerSelection : MonoBehaviour
 			// Cloth numbers below 10 are zero-padded: 7 loads "ClothPrefabs/Item07", 12 loads
 			// "ClothPrefabs/Item12". The cast drops the fraction, so an Accuracy of 4.8 is stored
 			// as 4.
-			var LoadiedCloth = Resources.Load("ClothPrefabs/Item0"+ObscuredPrefs.GetInt("Cloth").ToString()) as GameObject;
-			float ClothwErtyInt=LoadiedCloth.GetComponent<ClothScript>().Accuracy;
-			ObscuredPrefs.SetInt("ClothBoost",(int)ClothwErtyInt);
+			var LoadedCloth = Resources.Load("ClothPrefabs/Item0"+ObscuredPrefs.GetInt("Cloth").ToString()) as GameObject;
+			float ClothAccuracyF=LoadedCloth.GetComponent<ClothScript>().Accuracy;
+			ObscuredPrefs.SetInt("ClothBoost",(int)ClothAccuracyF);
 		}
 		else
 		{
-			var LoadiedCloth = Resources.Load("ClothPrefabs/Item"+ObscuredPrefs.GetInt("Cloth").ToString()) as GameObject;
-			float ClothwErtyInt=LoadiedCloth.GetComponent<ClothScript>().Accuracy;
-			ObscuredPrefs.SetInt("ClothBoost",(int)ClothwErtyInt);			
+			var LoadedCloth = Resources.Load("ClothPrefabs/Item"+ObscuredPrefs.GetInt("Cloth").ToString()) as GameObject;
+			float ClothAccuracyF=LoadedCloth.GetComponent<ClothScript>().Accuracy;
+			ObscuredPrefs.SetInt("ClothBoost",(int)ClothAccuracyF);			
 		}
 		
 

@@ -60,14 +60,14 @@ public class SpinningWheel : MonoBehaviour
 				// third draw is kept whatever its parity.
 				if (PrciingCounter %2 != 0){
 				Debug.Log("AGAIN");
-				float C = Random.Range(1049, 11499);
-				C = C / 1000;
-				 PrciingCounter = (int) C;
+				float SecondRandomFloat = Random.Range(1049, 11499);
+				SecondRandomFloat = SecondRandomFloat / 1000;
+				 PrciingCounter = (int) SecondRandomFloat;
 					if (PrciingCounter %2 != 0){
-					float D = Random.Range(1049, 11499);
+					float ThirdRandomFloat = Random.Range(1049, 11499);
 					Debug.Log("AGAIN 1");
-					D = D / 1000;
-					PrciingCounter = (int)D;
+					ThirdRandomFloat = ThirdRandomFloat / 1000;
+					PrciingCounter = (int)ThirdRandomFloat;
 				}
 					
 			

@@ -360,24 +360,24 @@ public class UnityTestAd : MonoBehaviour
 
                             // Every range pays 10. A roll of exactly 2970 matches no range and
                             // keeps GetGold's previous value, which starts at 0.
-                            float f = UnityEngine.Random.Range(0f, 3000f);
-                            if (f < 2250f)
+                            float GoldGet = UnityEngine.Random.Range(0f, 3000f);
+                            if (GoldGet < 2250f)
                             {
                                 GetGold = 10;
                             }
-                            if (f >= 2250f && f < 2750f)
+                            if (GoldGet >= 2250f && GoldGet < 2750f)
                             {
                                 GetGold = 10;
                             }
-                            if (f >= 2750f && f <= 2900f)
+                            if (GoldGet >= 2750f && GoldGet <= 2900f)
                             {
                                 GetGold = 10;
                             }
-                            if (f > 2900f && f < 2970f)
+                            if (GoldGet > 2900f && GoldGet < 2970f)
                             {
                                 GetGold = 10;
                             }
-                            if (f > 2970f)
+                            if (GoldGet > 2970f)
                             {
                                 GetGold = 10;
                             }
